@@ -1,0 +1,5 @@
+public enum CarDriveE {
+	Front,
+	Back,
+	Full
+}; 

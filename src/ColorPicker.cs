@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public enum CPMODE {
+	COLORWHEEL,
+	COLORBOX
+}
+
+public enum CPORIENTATION {
+	VERTICAL,
+	HORIZONTAL
+}

@@ -1,0 +1,5 @@
+public enum FormatPostfixTypeE {
+	None,
+	Text,
+	LCD
+}

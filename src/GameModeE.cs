@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum GameModeE {
+	Main,
+	Race,
+	Garage,
+	Shop,
+	Studio,
+}

@@ -1,0 +1,6 @@
+public enum GearStateE {
+	Early,
+	Good,
+	Perfect,
+	Delay
+}

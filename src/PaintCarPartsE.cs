@@ -1,0 +1,6 @@
+public enum PaintCarPartsE
+{
+	Body,
+	Disk,
+	Gift
+}

@@ -1,0 +1,4 @@
+public enum RectangleWindowType {
+	CarrerRacesWindow,
+	QiuckRacesWindow
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public struct RectanglesStruct {
+	public int Color;
+	public string Text;
+	public Rect GUIRect;
+	public Rect BoundsRect;
+	public GUIStyle TextStyle;
+}

@@ -1,0 +1,6 @@
+public enum SettingsCategories
+{
+	General,
+	Sounds,
+	Graphics
+}

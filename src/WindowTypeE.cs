@@ -1,0 +1,6 @@
+public enum WindowTypeE {
+	Hide,
+	Information,
+	Confirmation,
+	ThumbedThrough
+}
