@@ -47,7 +47,7 @@ internal class CareerMenu : Menu
     {
         StaticRaceController.BeforeRaceData.Index = _number;
         // Keeps the highest frame rate seen in the garage.
-        HistoryController.Data.FPSGarage = Mathf.Max(HistoryController.Data.FPSGarage, FPSCounter.Fps);
+        HistoryController.Data.FPSGarage &= Mathf.Max(HistoryController.Data.FPSGarage, FPSCounter.Fps);
         CreateMenu.Destroy();
         new LoadingScreen().Build();
         HistoryController.Save();

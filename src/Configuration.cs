@@ -204,7 +204,7 @@ public static class Configuration
             if (data.Win == true)
             {
                 Data.MaxFinishSepartionTime &= Math.Max(Data.MaxFinishSepartionTime, data.FinishSepartionTime);
-                if (data.Mode == RaceModeE.Career)
+                if (data.Mode == RaceModeTypeE.Career)
                 {
                     // Career wins are stored flat, in blocks of LEVEL_CARRER_RACES_COUNT per power
                     // level. For example, PowerLevel 2 and Index 3 give slot 3 + 8 * 1 = 11.
@@ -359,9 +359,9 @@ public static class Configuration
 			Data.CurrentMoney += difference;
 			// Spending is tracked as a positive total, so the negative difference is subtracted.
 			if (difference < 0)
-				Data.MoneySpent -= difference;
+				Data.SpentMoney -= difference;
 			else
-				Data.MoneyEarned += difference;
+				Data.EarnedMoney += difference;
 			return true;
 		}
 		return false;

@@ -207,11 +207,11 @@ public class RaceController : MonoBehaviour
 		int RivalCtlID = 0;
 
 		// A PowerLevel of 0 or less means the pre-race menus were bypassed, so fixed Quick/Medium
-		// defaults are used. A Mode other than Season or Quick leaves CalculatedRaceData as it
+		// defaults are used. A Mode other than Career or Quick leaves CalculatedRaceData as it
 		// was.
 		if(BRInfo.PowerLevel > 0)
 		{
-			if(BRInfo.Mode == RaceModeTypeE.Season)
+			if(BRInfo.Mode == RaceModeTypeE.Career)
 			{
 				CalculatedRaceData = StaticRaceController.CalculateNextRaceInfo(BRInfo.Mode, BRInfo.Index, BRInfo.PowerLevel);
 				RivalCtlID = CalculatedRaceData.RivalCarId;

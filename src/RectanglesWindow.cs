@@ -93,7 +93,7 @@ public sealed class RectanglesWindow : TitleExtendedWindow {
 			);
 			
 			R.TextStyle = RectangleTextStyle;
-			if(RectWindowType == RectangleWindowType.CarrerLevel) {
+			if(RectWindowType == RectangleWindowType.CarrerRacesWindow) {
 				int LevelNumber = StaticCarsController.UserCurrentCar.PowerLevel-1;
 				// Won races are stored flat, LEVEL_CARRER_RACES_COUNT per power level; on level 2
 				// with 10 races per level, tile 3 reads entry 13.

@@ -16,6 +16,8 @@ public static class StaticRaceController
 
     public static RaceData CalculateNextRaceInfo(RaceModeTypeE _mode, int _index, int _powerLevel)
     { return CalculateNextRaceInfo(_mode, _index, _powerLevel, RaceDifficultyTypeE.Low, -1); }
+    public static RaceData CalculateNextRaceInfo(RaceModeTypeE _mode, int _index, int _powerLevel, RaceDifficultyTypeE _difficulty)
+    { return CalculateNextRaceInfo(_mode, _index, _powerLevel, _difficulty, -1); }
 
     /// <summary>
     /// _powerLevel is one-based; LevelsPowers holds two entries per level, medium then max, so

@@ -1,0 +1,481 @@
+// Stand-in for the engine's built-in components and assets (Renderer, Material, textures, GUITexture, Camera, Animation, audio, lights, physics); only what the game's scripts call. Nothing is rendered or played.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Shader : Object
+	{
+		public static Shader Find(string _name)
+		{
+			return new Shader { name = _name };
+		}
+	}
+
+	public class Texture : Object
+	{
+		public int width, height;
+		public Vector2 mainTextureOffset;
+	}
+
+	public enum TextureFormat { Alpha8, RGB24, RGBA32, ARGB32 }
+
+	public class Texture2D : Texture
+	{
+		Color[] pixels;
+
+		public Texture2D(int _width, int _height)
+		{
+			width = _width;
+			height = _height;
+			pixels = new Color[_width * _height];
+		}
+
+		public Texture2D(int _width, int _height, TextureFormat _format, bool _mipmap) : this(_width, _height)
+		{
+		}
+
+		public Color[] GetPixels()
+		{
+			return (Color[])pixels.Clone();
+		}
+
+		public void SetPixels(Color[] _colors)
+		{
+			pixels = (Color[])_colors.Clone();
+		}
+
+		public Color[] GetPixels(int _x, int _y, int _width, int _height)
+		{
+			Color[] _block = new Color[_width * _height];
+			for (int j = 0; j < _height; j++)
+				for (int i = 0; i < _width; i++) _block[j * _width + i] = pixels[(_y + j) * width + _x + i];
+			return _block;
+		}
+
+		public void SetPixels(int _x, int _y, int _width, int _height, Color[] _colors)
+		{
+			for (int j = 0; j < _height; j++)
+				for (int i = 0; i < _width; i++) pixels[(_y + j) * width + _x + i] = _colors[j * _width + i];
+		}
+
+		public Color GetPixel(int _x, int _y)
+		{
+			return pixels[Mathf.Clamp(_y, 0, height - 1) * width + Mathf.Clamp(_x, 0, width - 1)];
+		}
+
+		public void SetPixel(int _x, int _y, Color _color)
+		{
+			pixels[_y * width + _x] = _color;
+		}
+
+		public void Apply()
+		{
+		}
+	}
+
+	public class RenderTexture : Texture
+	{
+		public bool isCubemap;
+
+		public RenderTexture(int _width, int _height, int _depth)
+		{
+			width = _width;
+			height = _height;
+		}
+	}
+
+	public class Cubemap : Texture
+	{
+		public Cubemap(int _size, TextureFormat _format, bool _mipmap)
+		{
+			width = height = _size;
+		}
+	}
+
+	public class Font : Object
+	{
+	}
+
+	public class Material : Object
+	{
+		public Shader shader;
+		Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		Dictionary<string, float> floats = new Dictionary<string, float>();
+		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
+		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+
+		public Material(Shader _shader)
+		{
+			shader = _shader;
+		}
+
+		public Material(Material _source)
+		{
+			name = _source.name;
+			shader = _source.shader;
+			colors = new Dictionary<string, Color>(_source.colors);
+			floats = new Dictionary<string, float>(_source.floats);
+			textures = new Dictionary<string, Texture>(_source.textures);
+			offsets = new Dictionary<string, Vector2>(_source.offsets);
+		}
+
+		public Color color
+		{
+			get { return GetColor("_Color"); }
+			set { SetColor("_Color", value); }
+		}
+
+		public Texture mainTexture
+		{
+			get { return GetTexture("_MainTex"); }
+			set { SetTexture("_MainTex", value); }
+		}
+
+		public Vector2 mainTextureOffset
+		{
+			get { return GetTextureOffset("_MainTex"); }
+			set { SetTextureOffset("_MainTex", value); }
+		}
+
+		public bool HasProperty(string _name)
+		{
+			return colors.ContainsKey(_name) || floats.ContainsKey(_name) || textures.ContainsKey(_name);
+		}
+
+		public Color GetColor(string _name)
+		{
+			Color _c;
+			return colors.TryGetValue(_name, out _c) ? _c : Color.white;
+		}
+
+		public void SetColor(string _name, Color _color)
+		{
+			colors[_name] = _color;
+		}
+
+		public float GetFloat(string _name)
+		{
+			float _f;
+			return floats.TryGetValue(_name, out _f) ? _f : 0f;
+		}
+
+		public void SetFloat(string _name, float _value)
+		{
+			floats[_name] = _value;
+		}
+
+		public Texture GetTexture(string _name)
+		{
+			Texture _t;
+			return textures.TryGetValue(_name, out _t) ? _t : null;
+		}
+
+		public void SetTexture(string _name, Texture _texture)
+		{
+			textures[_name] = _texture;
+		}
+
+		public Vector2 GetTextureOffset(string _name)
+		{
+			Vector2 _v;
+			return offsets.TryGetValue(_name, out _v) ? _v : Vector2.zero;
+		}
+
+		public void SetTextureOffset(string _name, Vector2 _offset)
+		{
+			offsets[_name] = _offset;
+		}
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public bool castShadows, receiveShadows;
+		Material[] shared = new Material[0];
+		bool ownCopies;
+
+		public Material sharedMaterial
+		{
+			get { return shared.Length > 0 ? shared[0] : null; }
+			set { shared = new Material[] { value }; ownCopies = false; }
+		}
+
+		public Material[] sharedMaterials
+		{
+			get { return (Material[])shared.Clone(); }
+			set { shared = (Material[])value.Clone(); ownCopies = false; }
+		}
+
+		public Material material
+		{
+			get { return materials.Length > 0 ? shared[0] : null; }
+			set { shared = new Material[] { value }; ownCopies = true; }
+		}
+
+		public Material[] materials
+		{
+			get
+			{
+				if (!ownCopies)
+				{
+					for (int i = 0; i < shared.Length; i++) if (shared[i] != null) shared[i] = new Material(shared[i]);
+					ownCopies = true;
+				}
+				return (Material[])shared.Clone();
+			}
+			set { shared = (Material[])value.Clone(); ownCopies = true; }
+		}
+
+		// The world box of a unit cube under the object's transform.
+		public Bounds bounds
+		{
+			get
+			{
+				Bounds _b = new Bounds(transform.TransformPoint(new Vector3(-0.5f, -0.5f, -0.5f)), Vector3.zero);
+				for (int i = 1; i < 8; i++) _b.Encapsulate(transform.TransformPoint(new Vector3((i & 1) - 0.5f, ((i >> 1) & 1) - 0.5f, ((i >> 2) & 1) - 0.5f)));
+				return _b;
+			}
+		}
+	}
+
+	public class MeshRenderer : Renderer
+	{
+	}
+
+	public class GUITexture : Behaviour
+	{
+		public Rect pixelInset;
+		public Texture texture;
+		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+
+		/// <summary>The rectangle on screen, in pixels from the bottom-left.</summary>
+		public Rect GetScreenRect()
+		{
+			Vector3 _p = transform.position;
+			return new Rect(_p.x * Screen.width + pixelInset.x, _p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
+		}
+
+		public bool HitTest(Vector3 _screenPosition)
+		{
+			return GetScreenRect().Contains(_screenPosition);
+		}
+	}
+
+	public class GUILayer : Behaviour
+	{
+	}
+
+	public enum CameraClearFlags { Skybox = 1, Color = 2, Depth = 3, Nothing = 4 }
+
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, depth;
+		public int cullingMask = -1;
+		public Color backgroundColor;
+		public CameraClearFlags clearFlags;
+		public RenderTexture targetTexture;
+		public static Camera main { get { GameObject _go = GameObject.Find("Main Camera"); return _go == null ? null : _go.camera; } }
+
+		/// <summary>A plain perspective projection: x, y in pixels from the bottom-left, z the depth.</summary>
+		public Vector3 WorldToScreenPoint(Vector3 _position)
+		{
+			Vector3 _local = Quaternion.Inverse(transform.rotation) * (_position - transform.position);
+			float _f = (Screen.height / 2f) / (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2f);
+			float _z = _local.z == 0 ? 1e-5f : _local.z;
+			return new Vector3(Screen.width / 2f + _local.x * _f / _z, Screen.height / 2f + _local.y * _f / _z, _local.z);
+		}
+
+		public bool RenderToCubemap(Cubemap _cubemap)
+		{
+			return true;
+		}
+
+		public bool RenderToCubemap(Texture _cubemap, int _faceMask)
+		{
+			return true;
+		}
+	}
+
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+
+	public class AnimationState
+	{
+		public float speed = 1f, time, length = 1f;
+		public WrapMode wrapMode;
+	}
+
+	/// <summary>Keeps which clip plays; moves nothing.</summary>
+	public class Animation : Behaviour
+	{
+		public string playing;
+		public List<string> queue = new List<string>();
+		public WrapMode wrapMode;
+		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+		public AnimationState this[string _name]
+		{
+			get
+			{
+				if (!states.ContainsKey(_name)) states[_name] = new AnimationState();
+				return states[_name];
+			}
+		}
+
+		public bool Play(string _name)
+		{
+			playing = _name;
+			queue.Clear();
+			return true;
+		}
+
+		public bool Play()
+		{
+			return true;
+		}
+
+		public void PlayQueued(string _name, QueueMode _mode)
+		{
+			queue.Add(_name);
+		}
+
+		public void PlayQueued(string _name)
+		{
+			queue.Add(_name);
+		}
+
+		public void Stop()
+		{
+			playing = null;
+			queue.Clear();
+		}
+
+		public void Stop(string _name)
+		{
+			if (playing == _name) playing = null;
+		}
+
+		public bool IsPlaying(string _name)
+		{
+			return playing == _name;
+		}
+
+		public bool isPlaying { get { return playing != null; } }
+	}
+
+	public class AudioClip : Object
+	{
+	}
+
+	/// <summary>Keeps its settings; plays no sound.</summary>
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f, pitch = 1f, dopplerLevel = 1f, minDistance = 1f, maxDistance = 500f;
+		public bool loop, playOnAwake = true, mute;
+		public int priority = 128;
+		public bool isPlaying;
+
+		public void Play()
+		{
+			isPlaying = true;
+		}
+
+		public void Stop()
+		{
+			isPlaying = false;
+		}
+
+		public void Pause()
+		{
+			isPlaying = false;
+		}
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static float volume = 1f;
+	}
+
+	public class ParticleEmitter : Component
+	{
+		public bool emit;
+		public float minEmission, maxEmission;
+	}
+
+	public class LensFlare : Behaviour
+	{
+		public float brightness = 1f;
+		public Color color = Color.white;
+	}
+
+	public class Light : Behaviour
+	{
+		public Color color = Color.white;
+		public float intensity = 1f, range = 10f;
+	}
+
+	public class Rigidbody : Component
+	{
+		public float mass = 1f, drag, angularDrag;
+		public bool isKinematic, useGravity = true;
+		public Vector3 velocity, centerOfMass;
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true, isTrigger;
+	}
+
+	public class BoxCollider : Collider
+	{
+	}
+
+	public class Flare : Object
+	{
+	}
+
+	public static class StaticBatchingUtility
+	{
+		// Nothing is batched; the objects stay under the given root.
+		public static void Combine(GameObject _root)
+		{
+		}
+
+		public static void Combine(GameObject[] _objects, GameObject _root)
+		{
+			foreach (GameObject _go in _objects) if (_go.transform.root != _root.transform) _go.transform.parent = _root.transform;
+		}
+	}
+
+	public static class Graphics
+	{
+		public static void Blit(Texture _source, RenderTexture _dest)
+		{
+		}
+
+		public static void Blit(Texture _source, RenderTexture _dest, Material _material)
+		{
+		}
+	}
+
+	public static class Gizmos
+	{
+		public static void DrawIcon(Vector3 _center, string _name)
+		{
+		}
+	}
+
+	public struct LayerMask
+	{
+		static List<string> layers = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "", "", "", "" };
+
+		public static int NameToLayer(string _name)
+		{
+			if (!layers.Contains(_name)) layers.Add(_name);
+			return layers.IndexOf(_name);
+		}
+	}
+}
