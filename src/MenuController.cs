@@ -59,6 +59,6 @@ public class MenuController : MonoBehaviour
 
 	public void LoadScene (int _id)
 	{
-		GetComponent<AsyncLoader>().LoadScene(_id);
+		new GameObject("AsyncLoader", typeof(AsyncLoader)).GetComponent<AsyncLoader>().LoadScene(_id);
 	}
 }

@@ -70,7 +70,7 @@ namespace UnityEngine
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		public static Action<int> BuildLevel;
 		public static Action<Exception> OnException = _e => Console.WriteLine("Exception: " + _e);
-		internal static int pendingLevel = -1;
+		internal static int pendingLevel = -1, pendingFrames;
 		internal static AsyncOperation pendingOperation;
 		public static bool QuitRequested;
 		// While a level is built, Awake waits until the whole scene (with its inspector values) is there.
@@ -131,7 +131,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour _b in Live())
 			{
-				if (!_b.destroyed && _b.enabled && _b.gameObject.activeInHierarchy) _b.Call(_method);
+				if (_b.started && !_b.destroyed && _b.enabled && _b.gameObject.activeInHierarchy) _b.Call(_method);
 			}
 		}
 
@@ -177,7 +177,7 @@ namespace UnityEngine
 				if (_d.Key) _d.Key.OnDestroyed();
 			}
 			PlayerPrefs.Flush();
-			if (pendingLevel >= 0) SwitchLevel();
+			if (pendingLevel >= 0 && pendingFrames-- <= 0) SwitchLevel();
 		}
 
 		static void AwakeAll()

@@ -146,7 +146,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo _f in _type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (_f.Name == "gameObject" || _f.Name == "started") continue;
+					if (_f.Name == "gameObject" || _f.Name == "started" || _f.Name == "awoken") continue;
 					_f.SetValue(_to, Remap(_f.GetValue(_from), _map));
 				}
 			}

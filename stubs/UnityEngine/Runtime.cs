@@ -312,11 +312,14 @@ namespace UnityEngine
 		public static void LoadLevel(int _level)
 		{
 			Engine.pendingLevel = _level;
+			Engine.pendingFrames = 0;
 		}
 
 		public static AsyncOperation LoadLevelAsync(int _level)
 		{
+			// Loading in the background takes one more frame.
 			Engine.pendingLevel = _level;
+			Engine.pendingFrames = 1;
 			Engine.pendingOperation = new AsyncOperation();
 			return Engine.pendingOperation;
 		}
