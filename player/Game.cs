@@ -23,6 +23,7 @@ public class Game
 		Console.SetOut(output);
 		Engine.Reset();
 		PlayerPrefs.Open(_prefs);
+		QualitySettings.Level = PlayerPrefs.GetInt("UnityGraphicsQuality", QualitySettings.Level);
 		Engine.BuildLevel = Scenes.Build;
 		Engine.OnException = _e => output.WriteLine("Exception: " + _e);
 		Resources.Maker = Assets.Make;

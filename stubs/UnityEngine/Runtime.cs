@@ -200,9 +200,11 @@ namespace UnityEngine
 			Level = _level;
 		}
 
+		/// <summary>The engine keeps the chosen level for the next launch (read back by the player at start).</summary>
 		public static void SetQualityLevel(int _level, bool _applyExpensiveChanges)
 		{
 			Level = _level;
+			PlayerPrefs.SetInt("UnityGraphicsQuality", _level);
 		}
 
 		public static int currentLevel
