@@ -64,14 +64,14 @@ public class Game
 		Frame();
 	}
 
-	/// <summary>The GUITexture objects a person sees, in scene order.</summary>
+	/// <summary>The GUITexture objects a person sees, in scene order; those sliding away are left out.</summary>
 	public static List<GUITexture> Visible()
 	{
 		List<GUITexture> _list = new List<GUITexture>();
 		foreach (GameObject _go in Engine.Objects)
 		{
 			GUITexture _gt = _go.guiTexture;
-			if (_gt != null && _gt.enabled && _go.activeInHierarchy) _list.Add(_gt);
+			if (_gt != null && _gt.enabled && _go.activeInHierarchy && !Engine.Leaving(_go)) _list.Add(_gt);
 		}
 		return _list;
 	}

@@ -112,6 +112,16 @@ namespace UnityEngine
 			pendingDestroys.Add(new KeyValuePair<Object, float>(_obj, Time.time + _delay));
 		}
 
+		/// <summary>True while the object, or one above it, waits for its destroy (it slides away).</summary>
+		public static bool Leaving(GameObject _go)
+		{
+			for (Transform _t = _go.transform; _t != null; _t = _t.parent)
+			{
+				foreach (KeyValuePair<Object, float> _d in pendingDestroys) if (ReferenceEquals(_d.Key, _t.gameObject)) return true;
+			}
+			return false;
+		}
+
 		static List<MonoBehaviour> Live()
 		{
 			List<MonoBehaviour> _list = new List<MonoBehaviour>();
