@@ -87,15 +87,19 @@ public static class Assets
 		{
 			Transform _kit = Empty("kit0" + k, _body, Vector3.zero).transform;
 			Box("kit0" + k + "_body", _kit, Vector3.zero, new Vector3(1.85f, 1.3f, 4.6f));
+			_kit.GetChild(0).renderer.sharedMaterial.SetTexture("_Cube", null);
 		}
 		Transform _lights = Empty("LensLights", _root, Vector3.zero).transform;
+		_lights.gameObject.AddComponent<LensBounds>();
 		foreach (string _light in new string[] { "FrontLeft", "FrontRight", "BackLeft", "BackRight" })
 		{
 			GameObject _flare = Empty(_light, _lights, new Vector3(_light.Contains("Left") ? -0.7f : 0.7f, 0.7f, _light.Contains("Front") ? 2.2f : -2.2f));
 			_flare.AddComponent<LensFlare>();
+			_flare.transform.localEulerAngles = new Vector3(0, _light.Contains("Front") ? 0 : 180, 0);
 		}
 		Transform _front = Empty("FrontElements", _root, Vector3.zero).transform;
 		Box("bumper", _front, new Vector3(0, 0.3f, 2.3f), new Vector3(1.8f, 0.3f, 0.1f));
+		_front.GetChild(0).renderer.sharedMaterial.SetTexture("_Cube", null);
 		Transform _exhausts = Empty("exhausts", _root, Vector3.zero).transform;
 		Empty("exhaust1", _exhausts, new Vector3(0.5f, 0.3f, -2.3f));
 		Transform _collider = Empty("Collider", _root, Vector3.zero).transform;
