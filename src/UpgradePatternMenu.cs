@@ -70,7 +70,7 @@ class UpgradePatternMenu : Menu {
     int newLevel = StaticCarsController.UpgradesLevels[(int)UpgradePart]+1;
     float price = StaticCarsController.UpgradeParts[(int)UpgradePart].CalculatePrice(newLevel-1)*1000;
     string Message = Configuration.LangStruct.UpgradeConfirmationBuyParts[(int)UpgradePart]+Configuration.LangDictionary["ConfirmBuyUpgrade"];
-    float improvement = StaticCarsController.UserCurrentCar.WithUpgradeParameters[0]+StaticCarsController.UpgradeParts[(int)UpgradePart].CalculateImprovement(newLevel-1, 0);
+    float improvement = StaticCarsController.UserCurrentCar.WithUpgradeParameters[0]+StaticCarsController.UpgradeParts[(int)UpgradePart].CalculateImprovement(newLevel, 0);
     int _level = StaticCarsController.UserCurrentCar.CheckLevelChange(improvement, (int)UpgradePart, 1);
     if (_level != -1) {
       Message = string.Format(Configuration.LangDictionary["WarningUpLevelBuyUpgrade"], _level) + Message;
