@@ -11,14 +11,9 @@ public class GarageTests
 	static readonly string[] Garage = { "wait 2", "tap Point1", "wait 3" };
 	static readonly string[] Shop = { "wait 2", "tap Point2", "wait 3" };
 
-	/// <summary>A PlayerPrefs file whose history owns the cars (entries "model!colours!upgrades").</summary>
 	static string Owned(float money, int current, params string[] cars)
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
-		File.WriteAllLines(prefs, new[] { "i\tHistory%3ANotFirstLaunch\t1", "i\tHistory%3ACarsCount\t" + cars.Length,
-			"s\tHistory%3ACars\t" + Uri.EscapeDataString(string.Join(";", cars)), "f\tHistory%3ACurrentMoney\t" + money.ToString(CultureInfo.InvariantCulture),
-			"i\tHistory%3ACurrentLanguage\t1", "i\tHistory%3ACurrentCar\t" + current });
-		return prefs;
+		return Run.Owning(money, current, cars);
 	}
 
 	/// <summary>Taps a button that asks for confirmation and answers it; returns the screens of the question and the answer.</summary>

@@ -9,9 +9,7 @@ public class MenuTests
 	/// <summary>A run on a history that owns the Admiral (power level 1), in the main menu. Old menus slide away for 2 s.</summary>
 	static Run Garage(int _fps, params string[] _extra)
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");
-		File.WriteAllLines(prefs, new[] { "i\tHistory%3ANotFirstLaunch\t1", "i\tHistory%3ACarsCount\t1", "s\tHistory%3ACars\tAdmiral%21%21", "f\tHistory%3ACurrentMoney\t30", "i\tHistory%3ACurrentLanguage\t1", "i\tHistory%3ACurrentCar\t1" }.Concat(_extra));
-		Run run = new Run(0, prefs, _fps);
+		Run run = new Run(0, Run.Owning(30, 1, new[] { "Admiral!!" }, _extra), _fps);
 		run.Do("wait 3");
 		return run;
 	}

@@ -26,6 +26,21 @@ public class Run
 		Game.Start(_level, Prefs, _fps);
 	}
 
+	/// <summary>
+	/// A new PlayerPrefs file whose history, in English, owns the cars (entries
+	/// "model!colours!upgrades") with the current car by its index in the car list; _extra adds lines.
+	/// </summary>
+	public static string Owning(float _money, int _current, string[] _cars, params string[] _extra)
+	{
+		string _prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
+		List<string> _lines = new List<string> { "i\tHistory%3ANotFirstLaunch\t1", "i\tHistory%3ACarsCount\t" + _cars.Length,
+			"s\tHistory%3ACars\t" + Uri.EscapeDataString(string.Join(";", _cars)), "f\tHistory%3ACurrentMoney\t" + _money.ToString(System.Globalization.CultureInfo.InvariantCulture),
+			"i\tHistory%3ACurrentLanguage\t1", "i\tHistory%3ACurrentCar\t" + _current };
+		_lines.AddRange(_extra);
+		File.WriteAllLines(_prefs, _lines);
+		return _prefs;
+	}
+
 	/// <summary>Runs the commands and returns what they printed.</summary>
 	public string Do(params string[] _commands)
 	{

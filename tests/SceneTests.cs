@@ -7,9 +7,7 @@ public class SceneTests
 {
 	static string OwnedCar()
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");
-		File.WriteAllLines(prefs, new[] { "i\tHistory%3ANotFirstLaunch\t1", "i\tHistory%3ACarsCount\t1", "s\tHistory%3ACars\tAdmiral%21%21", "f\tHistory%3ACurrentMoney\t30", "i\tHistory%3ACurrentLanguage\t1", "i\tHistory%3ACurrentCar\t1" });
-		return prefs;
+		return Run.Owning(30, 1, new[] { "Admiral!!" });
 	}
 
 	static Transform Part(GameObject car, string path)

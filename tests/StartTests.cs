@@ -21,9 +21,7 @@ public class StartTests
 	[Fact]
 	public void AnOwnedCarOpensTheMainMenuWithTheUserPanel()
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");
-		File.WriteAllLines(prefs, new[] { "i\tHistory%3ANotFirstLaunch\t1", "i\tHistory%3ACarsCount\t1", "s\tHistory%3ACars\tAdmiral%21%21", "f\tHistory%3ACurrentMoney\t30", "i\tHistory%3ACurrentLanguage\t1", "i\tHistory%3ACurrentCar\t1" });
-		Run run = new Run(0, prefs);
+		Run run = new Run(0, Run.Owning(30, 1, new[] { "Admiral!!" }));
 		string menu = run.Do("wait 3", "screen");
 		foreach (string point in new[] { "race", "garage", "shop", "statistics", "settings", "quit" })
 			Assert.Contains("] " + point, menu);
