@@ -226,6 +226,8 @@ public class RaceController : MonoBehaviour
 		{
 			CalculatedRaceData = StaticRaceController.CalculateNextRaceInfo(RaceModeTypeE.Quick, 1, 1, RaceDifficultyTypeE.Medium, 1);
 			RivalCtlID = CalculatedRaceData.RivalCarId;
+			// The result, a restart and the next race take this as the quick race it is.
+			StaticRaceController.BeforeRaceData = new BeforeRaceInfoStruct() { Mode = RaceModeTypeE.Quick, Index = 1, PowerLevel = 1, DifficultyType = RaceDifficultyTypeE.Medium, RivalCarId = 1 };
 		}
 
 		RaceType = CalculatedRaceData.DistanceType;	//здесь как минимум закешируем тип дистанции

@@ -13,7 +13,8 @@ public abstract class CarController : MonoBehaviour
 	public bool autoBrake;
 	public bool gearUp;
 	public bool gearDown;
-	// A car stands with its handbrake on until the race releases it.
+	// A car stands with its handbrake on until the race releases it (StartRace), as the engine's
+	// physics holds the race cars at StartStoppedPlane, which the stand-in has no collider for.
 	public bool handbrake = true;
 	public float handbrakeInput;
 	public bool ABS;
