@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -12,9 +10,7 @@ public class RaceTests
 	/// <summary>A history that owns the Admiral with the given upgrade levels (engine .. tires), plus more lines.</summary>
 	static string Prefs(string _upgrades, params string[] _more)
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
-		File.WriteAllLines(prefs, new[] { "i\tHistory%3ANotFirstLaunch\t1", "i\tHistory%3ACarsCount\t1", "s\tHistory%3ACars\tAdmiral%21%21" + Uri.EscapeDataString(_upgrades), "f\tHistory%3ACurrentMoney\t30", "i\tHistory%3ACurrentLanguage\t1", "i\tHistory%3ACurrentCar\t1" }.Concat(_more));
-		return prefs;
+		return Run.Owning(30, 1, new[] { "Admiral!!" + _upgrades }, _more);
 	}
 
 	/// <summary>Skips the intro sweep and presses the gas pedal; the lights go green 4 s later.</summary>
