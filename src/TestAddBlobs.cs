@@ -13,10 +13,9 @@ public class TestAddBlobs : MonoBehaviour
 
 	void Start ()
 	{
-		SoundController _sound = GetComponent<SoundController>();
-		if (SoundEnable && _sound != null)
+		if (SoundEnable)
 		{
-			_sound.InitSound();
+			GetComponent<SoundController>().InitSound();
 		}
 	}
 }

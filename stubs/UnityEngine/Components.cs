@@ -15,7 +15,6 @@ namespace UnityEngine
 	public class Texture : Object
 	{
 		public int width, height;
-		public Vector2 mainTextureOffset;
 	}
 
 	public enum TextureFormat { Alpha8, RGB24, RGBA32, ARGB32 }
@@ -31,20 +30,6 @@ namespace UnityEngine
 			pixels = new Color[_width * _height];
 		}
 
-		public Texture2D(int _width, int _height, TextureFormat _format, bool _mipmap) : this(_width, _height)
-		{
-		}
-
-		public Color[] GetPixels()
-		{
-			return (Color[])pixels.Clone();
-		}
-
-		public void SetPixels(Color[] _colors)
-		{
-			pixels = (Color[])_colors.Clone();
-		}
-
 		public Color[] GetPixels(int _x, int _y, int _width, int _height)
 		{
 			Color[] _block = new Color[_width * _height];
@@ -57,16 +42,6 @@ namespace UnityEngine
 		{
 			for (int j = 0; j < _height; j++)
 				for (int i = 0; i < _width; i++) pixels[(_y + j) * width + _x + i] = _colors[j * _width + i];
-		}
-
-		public Color GetPixel(int _x, int _y)
-		{
-			return pixels[Mathf.Clamp(_y, 0, height - 1) * width + Mathf.Clamp(_x, 0, width - 1)];
-		}
-
-		public void SetPixel(int _x, int _y, Color _color)
-		{
-			pixels[_y * width + _x] = _color;
 		}
 
 		public void Apply()
@@ -126,18 +101,6 @@ namespace UnityEngine
 			set { SetColor("_Color", value); }
 		}
 
-		public Texture mainTexture
-		{
-			get { return GetTexture("_MainTex"); }
-			set { SetTexture("_MainTex", value); }
-		}
-
-		public Vector2 mainTextureOffset
-		{
-			get { return GetTextureOffset("_MainTex"); }
-			set { SetTextureOffset("_MainTex", value); }
-		}
-
 		public bool HasProperty(string _name)
 		{
 			return colors.ContainsKey(_name) || floats.ContainsKey(_name) || textures.ContainsKey(_name);
@@ -179,7 +142,8 @@ namespace UnityEngine
 		public Vector2 GetTextureOffset(string _name)
 		{
 			Vector2 _v;
-			return offsets.TryGetValue(_name, out _v) ? _v : Vector2.zero;
+			offsets.TryGetValue(_name, out _v);
+			return _v;
 		}
 
 		public void SetTextureOffset(string _name, Vector2 _offset)
@@ -191,7 +155,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public bool castShadows, receiveShadows;
 		Material[] shared = new Material[0];
 		bool ownCopies;
 
@@ -255,27 +218,16 @@ namespace UnityEngine
 			Vector3 _p = transform.position;
 			return new Rect(_p.x * Screen.width + pixelInset.x, _p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
 		}
-
-		public bool HitTest(Vector3 _screenPosition)
-		{
-			return GetScreenRect().Contains(_screenPosition);
-		}
 	}
 
 	public class GUILayer : Behaviour
 	{
 	}
 
-	public enum CameraClearFlags { Skybox = 1, Color = 2, Depth = 3, Nothing = 4 }
-
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, depth;
+		public float fieldOfView = 60f, farClipPlane = 1000f;
 		public int cullingMask = -1;
-		public Color backgroundColor;
-		public CameraClearFlags clearFlags;
-		public RenderTexture targetTexture;
-		public static Camera main { get { GameObject _go = GameObject.Find("Main Camera"); return _go == null ? null : _go.camera; } }
 
 		/// <summary>A plain perspective projection: x, y in pixels from the bottom-left, z the depth.</summary>
 		public Vector3 WorldToScreenPoint(Vector3 _position)
@@ -297,32 +249,13 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-
-	public class AnimationState
-	{
-		public float speed = 1f, time, length = 1f;
-		public WrapMode wrapMode;
-	}
 
 	/// <summary>Keeps which clip plays; moves nothing.</summary>
 	public class Animation : Behaviour
 	{
 		public string playing;
 		public List<string> queue = new List<string>();
-		public WrapMode wrapMode;
-		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-
-		public AnimationState this[string _name]
-		{
-			get
-			{
-				if (!states.ContainsKey(_name)) states[_name] = new AnimationState();
-				return states[_name];
-			}
-		}
 
 		public bool Play(string _name)
 		{
@@ -331,17 +264,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool Play()
-		{
-			return true;
-		}
-
 		public void PlayQueued(string _name, QueueMode _mode)
-		{
-			queue.Add(_name);
-		}
-
-		public void PlayQueued(string _name)
 		{
 			queue.Add(_name);
 		}
@@ -351,18 +274,6 @@ namespace UnityEngine
 			playing = null;
 			queue.Clear();
 		}
-
-		public void Stop(string _name)
-		{
-			if (playing == _name) playing = null;
-		}
-
-		public bool IsPlaying(string _name)
-		{
-			return playing == _name;
-		}
-
-		public bool isPlaying { get { return playing != null; } }
 	}
 
 	public class AudioClip : Object
@@ -373,8 +284,8 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f, dopplerLevel = 1f, minDistance = 1f, maxDistance = 500f;
-		public bool loop, playOnAwake = true, mute;
+		public float volume = 1f, pitch = 1f, dopplerLevel = 1f;
+		public bool loop, playOnAwake = true;
 		public int priority = 128;
 		public bool isPlaying;
 
@@ -382,27 +293,11 @@ namespace UnityEngine
 		{
 			isPlaying = true;
 		}
-
-		public void Stop()
-		{
-			isPlaying = false;
-		}
-
-		public void Pause()
-		{
-			isPlaying = false;
-		}
-	}
-
-	public class AudioListener : Behaviour
-	{
-		public static float volume = 1f;
 	}
 
 	public class ParticleEmitter : Component
 	{
 		public bool emit;
-		public float minEmission, maxEmission;
 	}
 
 	public class LensFlare : Behaviour
@@ -413,15 +308,11 @@ namespace UnityEngine
 
 	public class Light : Behaviour
 	{
-		public Color color = Color.white;
-		public float intensity = 1f, range = 10f;
 	}
 
 	public class Rigidbody : Component
 	{
-		public float mass = 1f, drag, angularDrag;
-		public bool isKinematic, useGravity = true;
-		public Vector3 velocity, centerOfMass;
+		public float mass = 1f;
 	}
 
 	public class Collider : Component
@@ -430,10 +321,6 @@ namespace UnityEngine
 	}
 
 	public class BoxCollider : Collider
-	{
-	}
-
-	public class Flare : Object
 	{
 	}
 

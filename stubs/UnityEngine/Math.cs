@@ -13,10 +13,6 @@ namespace UnityEngine
 			y = _y;
 		}
 
-		public static Vector2 zero { get { return new Vector2(0, 0); } }
-		public static Vector2 operator +(Vector2 _a, Vector2 _b) { return new Vector2(_a.x + _b.x, _a.y + _b.y); }
-		public static Vector2 operator -(Vector2 _a, Vector2 _b) { return new Vector2(_a.x - _b.x, _a.y - _b.y); }
-		public static Vector2 operator *(Vector2 _a, float _d) { return new Vector2(_a.x * _d, _a.y * _d); }
 		public static implicit operator Vector2(Vector3 _v) { return new Vector2(_v.x, _v.y); }
 		public static implicit operator Vector3(Vector2 _v) { return new Vector3(_v.x, _v.y, 0); }
 		public override string ToString() { return "(" + x + ", " + y + ")"; }
@@ -33,20 +29,9 @@ namespace UnityEngine
 			z = _z;
 		}
 
-		public Vector3(float _x, float _y) : this(_x, _y, 0)
-		{
-		}
-
-		public float this[int _i]
-		{
-			get { return _i == 0 ? x : _i == 1 ? y : z; }
-			set { if (_i == 0) x = value; else if (_i == 1) y = value; else z = value; }
-		}
-
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
 
@@ -56,26 +41,11 @@ namespace UnityEngine
 
 		public static Vector3 operator +(Vector3 _a, Vector3 _b) { return new Vector3(_a.x + _b.x, _a.y + _b.y, _a.z + _b.z); }
 		public static Vector3 operator -(Vector3 _a, Vector3 _b) { return new Vector3(_a.x - _b.x, _a.y - _b.y, _a.z - _b.z); }
-		public static Vector3 operator -(Vector3 _a) { return new Vector3(-_a.x, -_a.y, -_a.z); }
 		public static Vector3 operator *(Vector3 _a, float _d) { return new Vector3(_a.x * _d, _a.y * _d, _a.z * _d); }
 		public static Vector3 operator *(float _d, Vector3 _a) { return _a * _d; }
 		public static Vector3 operator /(Vector3 _a, float _d) { return new Vector3(_a.x / _d, _a.y / _d, _a.z / _d); }
-		public static bool operator ==(Vector3 _a, Vector3 _b) { return (_a - _b).sqrMagnitude < 1e-9f; }
-		public static bool operator !=(Vector3 _a, Vector3 _b) { return !(_a == _b); }
-		public override bool Equals(object _o) { return _o is Vector3 && this == (Vector3)_o; }
-		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
 
 		public static Vector3 Scale(Vector3 _a, Vector3 _b) { return new Vector3(_a.x * _b.x, _a.y * _b.y, _a.z * _b.z); }
-		public static float Dot(Vector3 _a, Vector3 _b) { return _a.x * _b.x + _a.y * _b.y + _a.z * _b.z; }
-		public static Vector3 Cross(Vector3 _a, Vector3 _b) { return new Vector3(_a.y * _b.z - _a.z * _b.y, _a.z * _b.x - _a.x * _b.z, _a.x * _b.y - _a.y * _b.x); }
-		public static float Distance(Vector3 _a, Vector3 _b) { return (_a - _b).magnitude; }
-		public static Vector3 Lerp(Vector3 _a, Vector3 _b, float _t) { _t = Mathf.Clamp01(_t); return _a + (_b - _a) * _t; }
-
-		public static float Angle(Vector3 _from, Vector3 _to)
-		{
-			float _d = Mathf.Clamp(Dot(_from.normalized, _to.normalized), -1f, 1f);
-			return (float)(Math.Acos(_d) * Mathf.Rad2Deg);
-		}
 
 		public override string ToString() { return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")"; }
 	}
@@ -161,24 +131,6 @@ namespace UnityEngine
 			float _d = (float)(_radians * Mathf.Rad2Deg) % 360f;
 			return _d < 0 ? _d + 360f : _d;
 		}
-
-		public static Quaternion LookRotation(Vector3 _forward)
-		{
-			Vector3 _f = _forward.normalized;
-			float _yaw = (float)(Math.Atan2(_f.x, _f.z) * Mathf.Rad2Deg);
-			float _pitch = (float)(-Math.Asin(Mathf.Clamp(_f.y, -1f, 1f)) * Mathf.Rad2Deg);
-			return Euler(_pitch, _yaw, 0);
-		}
-
-		public static Quaternion Slerp(Quaternion _a, Quaternion _b, float _t)
-		{
-			_t = Mathf.Clamp01(_t);
-			float _dot = _a.x * _b.x + _a.y * _b.y + _a.z * _b.z + _a.w * _b.w;
-			if (_dot < 0) { _b = new Quaternion(-_b.x, -_b.y, -_b.z, -_b.w); _dot = -_dot; }
-			Quaternion _r = new Quaternion(_a.x + (_b.x - _a.x) * _t, _a.y + (_b.y - _a.y) * _t, _a.z + (_b.z - _a.z) * _t, _a.w + (_b.w - _a.w) * _t);
-			float _n = (float)Math.Sqrt(_r.x * _r.x + _r.y * _r.y + _r.z * _r.z + _r.w * _r.w);
-			return new Quaternion(_r.x / _n, _r.y / _n, _r.z / _n, _r.w / _n);
-		}
 	}
 
 	public struct Color
@@ -206,20 +158,10 @@ namespace UnityEngine
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
-		public static Color green { get { return new Color(0, 1, 0, 1); } }
 		public static Color blue { get { return new Color(0, 0, 1, 1); } }
 		public static Color yellow { get { return new Color(1, 0.92f, 0.016f, 1); } }
 		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
-		public static Color gray { get { return grey; } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 
-		public static Color operator *(Color _c, float _d) { return new Color(_c.r * _d, _c.g * _d, _c.b * _d, _c.a * _d); }
-		public static Color operator +(Color _a, Color _b) { return new Color(_a.r + _b.r, _a.g + _b.g, _a.b + _b.b, _a.a + _b.a); }
-		public static bool operator ==(Color _a, Color _b) { return _a.r == _b.r && _a.g == _b.g && _a.b == _b.b && _a.a == _b.a; }
-		public static bool operator !=(Color _a, Color _b) { return !(_a == _b); }
-		public override bool Equals(object _o) { return _o is Color && this == (Color)_o; }
-		public override int GetHashCode() { return r.GetHashCode() ^ g.GetHashCode() ^ b.GetHashCode() ^ a.GetHashCode(); }
-		public static Color Lerp(Color _a, Color _b, float _t) { _t = Mathf.Clamp01(_t); return new Color(_a.r + (_b.r - _a.r) * _t, _a.g + (_b.g - _a.g) * _t, _a.b + (_b.b - _a.b) * _t, _a.a + (_b.a - _a.a) * _t); }
 		public override string ToString() { return "RGBA(" + r.ToString("0.000") + ", " + g.ToString("0.000") + ", " + b.ToString("0.000") + ", " + a.ToString("0.000") + ")"; }
 	}
 
@@ -245,8 +187,6 @@ namespace UnityEngine
 		public float yMax { get { return y + height; } set { height = value - y; } }
 		public float left { get { return x; } }
 		public float top { get { return y; } }
-		public float right { get { return x + width; } }
-		public float bottom { get { return y + height; } }
 		public Vector2 center
 		{
 			get { return new Vector2(x + width / 2, y + height / 2); }
@@ -263,10 +203,6 @@ namespace UnityEngine
 			return Contains(new Vector2(_point.x, _point.y));
 		}
 
-		public static bool operator ==(Rect _a, Rect _b) { return _a.x == _b.x && _a.y == _b.y && _a.width == _b.width && _a.height == _b.height; }
-		public static bool operator !=(Rect _a, Rect _b) { return !(_a == _b); }
-		public override bool Equals(object _o) { return _o is Rect && this == (Rect)_o; }
-		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ width.GetHashCode() ^ height.GetHashCode(); }
 		public override string ToString() { return "(x:" + x.ToString("0") + ", y:" + y.ToString("0") + ", width:" + width.ToString("0") + ", height:" + height.ToString("0") + ")"; }
 	}
 
@@ -305,7 +241,6 @@ namespace UnityEngine
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 180f / PI;
-		public const float Infinity = float.PositiveInfinity;
 
 		public static float Abs(float _f) { return Math.Abs(_f); }
 		public static int Abs(int _i) { return Math.Abs(_i); }
@@ -316,26 +251,16 @@ namespace UnityEngine
 		public static float Round(float _f) { return (float)Math.Round(_f); }
 		public static int RoundToInt(float _f) { return (int)Math.Round(_f); }
 		public static float Floor(float _f) { return (float)Math.Floor(_f); }
-		public static int FloorToInt(float _f) { return (int)Math.Floor(_f); }
-		public static float Ceil(float _f) { return (float)Math.Ceiling(_f); }
-		public static int CeilToInt(float _f) { return (int)Math.Ceiling(_f); }
 		public static float Sqrt(float _f) { return (float)Math.Sqrt(_f); }
-		public static float Pow(float _f, float _p) { return (float)Math.Pow(_f, _p); }
-		public static float Sin(float _f) { return (float)Math.Sin(_f); }
-		public static float Cos(float _f) { return (float)Math.Cos(_f); }
 		public static float Sign(float _f) { return _f >= 0 ? 1f : -1f; }
 		public static float Clamp(float _v, float _min, float _max) { return _v < _min ? _min : _v > _max ? _max : _v; }
 		public static int Clamp(int _v, int _min, int _max) { return _v < _min ? _min : _v > _max ? _max : _v; }
 		public static float Clamp01(float _v) { return Clamp(_v, 0f, 1f); }
-		public static float Lerp(float _a, float _b, float _t) { return _a + (_b - _a) * Clamp01(_t); }
-		public static float MoveTowards(float _current, float _target, float _maxDelta) { return Math.Abs(_target - _current) <= _maxDelta ? _target : _current + Math.Sign(_target - _current) * _maxDelta; }
 	}
 
 	public static class Random
 	{
 		static System.Random generator = new System.Random();
-
-		public static float value { get { return (float)generator.NextDouble(); } }
 
 		public static float Range(float _min, float _max)
 		{

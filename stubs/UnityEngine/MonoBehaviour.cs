@@ -27,16 +27,6 @@ namespace UnityEngine
 			return _c;
 		}
 
-		public void StopAllCoroutines()
-		{
-			Engine.Coroutines.RemoveAll(_c => _c.owner == this);
-		}
-
-		public static void print(object _message)
-		{
-			Debug.Log(_message);
-		}
-
 		internal void Call(string _method)
 		{
 			MethodInfo _m = Engine.Method(GetType(), _method);

@@ -117,7 +117,6 @@ namespace UnityEngine
 			_go.active = _original.active;
 			_go.layer = _original.layer;
 			_go.isStatic = _original.isStatic;
-			_go.tag = _original.tag;
 			_map[_original] = _go;
 			Transform _t = _go.transform, _ot = _original.transform;
 			_map[_ot] = _t;
@@ -192,7 +191,6 @@ namespace UnityEngine
 		bool selfActive = true;
 		public int layer;
 		public bool isStatic;
-		public string tag = "Untagged";
 		public Transform transform;
 
 		public GameObject() : this("New Game Object")
@@ -220,12 +218,6 @@ namespace UnityEngine
 			get { return selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		public void SetActiveRecursively(bool _state)
-		{
-			active = _state;
-			foreach (Transform _c in transform.children) _c.gameObject.SetActiveRecursively(_state);
-		}
-
 		public Component AddComponent(Type _type)
 		{
 			Component _c = (Component)Activator.CreateInstance(_type);
@@ -240,11 +232,6 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		public Component AddComponent(string _className)
-		{
-			return AddComponent(Type.GetType(_className) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + _className));
-		}
-
 		public Component GetComponent(Type _type)
 		{
 			foreach (Component _c in components) if (_type.IsInstanceOfType(_c) && !_c.destroyed) return _c;
@@ -254,12 +241,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return (T)GetComponent(typeof(T));
-		}
-
-		public Component GetComponent(string _type)
-		{
-			foreach (Component _c in components) if (_c.GetType().Name == _type && !_c.destroyed) return _c;
-			return null;
 		}
 
 		public T[] GetComponents<T>() where T : Component
@@ -272,12 +253,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>() where T : Component
 		{
 			return transform.GetComponentsInChildren<T>();
-		}
-
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			T[] _all = transform.GetComponentsInChildren<T>();
-			return _all.Length > 0 ? _all[0] : null;
 		}
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -306,14 +281,6 @@ namespace UnityEngine
 
 		public static GameObject Find(string _name)
 		{
-			if (_name.Contains("/"))
-			{
-				string[] _parts = _name.Trim('/').Split('/');
-				GameObject _top = Find(_parts[0]);
-				Transform _t = _top == null ? null : _top.transform;
-				for (int i = 1; i < _parts.Length && _t != null; i++) _t = _t.FindChild(_parts[i]);
-				return _t == null || !_t.gameObject.activeInHierarchy ? null : _t.gameObject;
-			}
 			foreach (GameObject _go in Engine.Objects)
 			{
 				if (!_go.destroyed && _go.name == _name && _go.activeInHierarchy) return _go;
@@ -346,7 +313,6 @@ namespace UnityEngine
 		public Light light { get { return gameObject.light; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Collider collider { get { return gameObject.collider; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public bool active
 		{
@@ -370,11 +336,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(string _type)
-		{
-			return gameObject.GetComponent(_type);
-		}
-
 		public T[] GetComponentsInChildren<T>() where T : Component
 		{
 			return transform.GetComponentsInChildren<T>();
@@ -383,11 +344,6 @@ namespace UnityEngine
 		public Component[] GetComponentsInChildren(Type _type)
 		{
 			return Array.FindAll(transform.GetComponentsInChildren<Component>(), _c => _type.IsInstanceOfType(_c));
-		}
-
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			return gameObject.GetComponentInChildren<T>();
 		}
 
 		public void SendMessage(string _method, object _value)

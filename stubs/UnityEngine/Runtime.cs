@@ -8,7 +8,6 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
 	public class GUIStyleState
 	{
@@ -23,13 +22,11 @@ namespace UnityEngine
 
 	public class GUIStyle
 	{
-		public RectOffset padding = new RectOffset(), margin = new RectOffset();
-		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
+		public RectOffset padding = new RectOffset();
+		public GUIStyleState normal = new GUIStyleState();
 		public TextAnchor alignment;
 		public Font font;
 		public int fontSize;
-		public FontStyle fontStyle;
-		public bool wordWrap;
 
 		public GUIStyle()
 		{
@@ -38,13 +35,9 @@ namespace UnityEngine
 		public GUIStyle(GUIStyle _other)
 		{
 			normal = new GUIStyleState { textColor = _other.normal.textColor, background = _other.normal.background };
-			hover = new GUIStyleState { textColor = _other.hover.textColor, background = _other.hover.background };
-			active = new GUIStyleState { textColor = _other.active.textColor, background = _other.active.background };
 			alignment = _other.alignment;
 			font = _other.font;
 			fontSize = _other.fontSize;
-			fontStyle = _other.fontStyle;
-			wordWrap = _other.wordWrap;
 		}
 
 		// Like the engine's serializer, a new component gets a fresh style in each public GUIStyle field left null.
@@ -55,12 +48,6 @@ namespace UnityEngine
 				if (_f.FieldType == typeof(GUIStyle) && _f.GetValue(_c) == null) _f.SetValue(_c, new GUIStyle());
 			}
 		}
-	}
-
-	public class GUIContent
-	{
-		public string text;
-		public GUIContent(string _text) { text = _text; }
 	}
 
 	/// <summary>A thing drawn this frame, for the player to print: rectangle from the top-left, text or texture.</summary>
@@ -74,8 +61,6 @@ namespace UnityEngine
 	public static class GUI
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
-		public static Color color = Color.white;
-		public static int depth;
 		public static List<GUIDrawn> Drawn = new List<GUIDrawn>();
 
 		internal static void BeginFrame()
@@ -268,13 +253,6 @@ namespace UnityEngine
 		public static float GetFloat(string _key, float _default) { object _v; return values.TryGetValue(_key, out _v) && _v is float ? (float)_v : _default; }
 		public static string GetString(string _key) { return GetString(_key, ""); }
 		public static string GetString(string _key, string _default) { object _v; return values.TryGetValue(_key, out _v) && _v is string ? (string)_v : _default; }
-		public static bool HasKey(string _key) { return values.ContainsKey(_key); }
-
-		public static void DeleteKey(string _key)
-		{
-			values.Remove(_key);
-			dirty = true;
-		}
 
 		public static void DeleteAll()
 		{
@@ -375,17 +353,10 @@ namespace UnityEngine
 		{
 			Console.WriteLine("Warning: " + _message);
 		}
-
-		public static void LogError(object _message)
-		{
-			Console.WriteLine("Error: " + _message);
-		}
 	}
 
 	public class HideInInspector : Attribute { }
-	public class SerializeField : Attribute { }
 	public class ExecuteInEditMode : Attribute { }
-	public class RequireComponent : Attribute { public RequireComponent(Type _type) { } }
 
 	public class AddComponentMenu : Attribute
 	{

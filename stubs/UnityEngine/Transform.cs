@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
 	public class Transform : Component, IEnumerable
 	{
 		internal List<Transform> children = new List<Transform>();
@@ -58,15 +56,6 @@ namespace UnityEngine
 			set { localRotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 lossyScale
-		{
-			get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
-		}
-
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		public int childCount { get { return children.Count; } }
 
@@ -82,23 +71,8 @@ namespace UnityEngine
 
 		public Transform FindChild(string _name)
 		{
-			if (_name.Contains("/"))
-			{
-				Transform _t = this;
-				foreach (string _part in _name.Split('/'))
-				{
-					_t = _t.FindChild(_part);
-					if (_t == null) return null;
-				}
-				return _t;
-			}
 			foreach (Transform _c in children) if (_c.name == _name) return _c;
 			return null;
-		}
-
-		public Transform Find(string _name)
-		{
-			return FindChild(_name);
 		}
 
 		public Vector3 TransformPoint(Vector3 _point)
@@ -114,61 +88,10 @@ namespace UnityEngine
 			return new Vector3(localScale.x == 0 ? 0 : _v.x / localScale.x, localScale.y == 0 ? 0 : _v.y / localScale.y, localScale.z == 0 ? 0 : _v.z / localScale.z);
 		}
 
-		public Vector3 TransformDirection(Vector3 _direction)
-		{
-			return rotation * _direction;
-		}
-
-		public Vector3 InverseTransformDirection(Vector3 _direction)
-		{
-			return Quaternion.Inverse(rotation) * _direction;
-		}
-
-		public void Translate(Vector3 _translation)
-		{
-			Translate(_translation, Space.Self);
-		}
-
-		public void Translate(Vector3 _translation, Space _space)
-		{
-			position += _space == Space.Self ? rotation * _translation : _translation;
-		}
-
+		/// <summary>Moves the object along its own axes.</summary>
 		public void Translate(float _x, float _y, float _z)
 		{
-			Translate(new Vector3(_x, _y, _z));
-		}
-
-		public void Rotate(Vector3 _euler)
-		{
-			localRotation = localRotation * Quaternion.Euler(_euler);
-		}
-
-		public void Rotate(float _x, float _y, float _z)
-		{
-			Rotate(new Vector3(_x, _y, _z));
-		}
-
-		public void Rotate(Vector3 _axis, float _angle)
-		{
-			localRotation = localRotation * Quaternion.AngleAxis(_angle, _axis);
-		}
-
-		public void RotateAround(Vector3 _point, Vector3 _axis, float _angle)
-		{
-			Quaternion _q = Quaternion.AngleAxis(_angle, _axis);
-			position = _point + _q * (position - _point);
-			rotation = _q * rotation;
-		}
-
-		public void LookAt(Transform _target)
-		{
-			LookAt(_target.position);
-		}
-
-		public void LookAt(Vector3 _point)
-		{
-			rotation = Quaternion.LookRotation(_point - position);
+			position += rotation * new Vector3(_x, _y, _z);
 		}
 
 		public T[] GetComponentsInChildren<T>() where T : Component
