@@ -116,7 +116,9 @@ public static class Scenes
 		new GameObject("Main Camera", typeof(Camera), typeof(AudioSource), typeof(FPSCounter), typeof(CarCameras)).transform.position = new Vector3(0, 1.5f, -7);
 		Menu();
 		Place("CarPoint", Vector3.zero, Vector3.zero);
-		new GameObject("WhiteSceneControl", typeof(WhiteSceneControl)).GetComponent<WhiteSceneControl>()._car_id = 12;
+		// The studio shows the player's current car, as the saved history holds it.
+		HistoryController.Load();
+		new GameObject("WhiteSceneControl", typeof(WhiteSceneControl)).GetComponent<WhiteSceneControl>()._car_id = HistoryController.Data.CurrentCar;
 		GameObject _camera = GameObject.Find("Main Camera");
 		_camera.AddComponent<FinalBlit>().glowEffect = _camera.AddComponent<GlowEffect>();
 		new GameObject("TestFonts", typeof(TestFonts));

@@ -93,17 +93,18 @@ public class SceneTests
 	[Fact]
 	public void StudioShowsItsCarAndRunsItsScripts()
 	{
-		Run run = new Run(3, OwnedCar());
+		Run run = new Run(3, Run.Owning(30, 1, new[] { "Admiral!0,0,1,1,1,1,!" }));
 		string screen = run.Do("wait 1", "screen");
 		Assert.Contains("label [0,0 200x200] 100", screen);
 		CurrentCarInfo car = StaticCarsController.UserCurrentCar;
-		Assert.Equal("Bullet", car.CarGO.name.Replace("(Clone)", ""));
+		Assert.Equal("Admiral", car.CarGO.name.Replace("(Clone)", ""));
+		Assert.Equal(Color.blue, car.BodyGO.renderer.material.color);
 		Assert.False(car.CarGO.GetComponent<TestAddBlobs>().SoundEnable);
 		Assert.Equal("HardStudio", car.BodyGO.renderer.material.GetTexture("_Cube").name);
 		GameObject showroom = GameObject.Find("ShowroomCar");
 		Assert.Null(showroom.rigidbody);
 		Assert.False(showroom.GetComponent<Drivetrain>().enabled);
-		Assert.DoesNotContain(showroom.GetComponentsInChildren<Renderer>(), r => r.name.StartsWith("Tire"));
+		Assert.Equal(2, showroom.GetComponentsInChildren<Renderer>().Single(r => r.name == "TireFL").gameObject.layer);
 		Texture cube = Part(showroom, "Body/kit_standart/body").renderer.sharedMaterial.GetTexture("_Cube");
 		Assert.True(((RenderTexture)cube).isCubemap);
 		Assert.Same(cube, Part(showroom, "Body/window").renderer.sharedMaterial.GetTexture("_SpecCubeIBL"));
@@ -111,6 +112,8 @@ public class SceneTests
 		GameObject.Find("CubemapNode").SendMessage("OnDrawGizmos");
 		GameObject.Find("Main Camera").GetComponent<FinalBlit>().OnPreRender();
 		Assert.DoesNotContain("Exception", run.Out.ToString());
+		run = run.Restart(1);
+		Assert.Equal("Admiral", StaticCarsController.UserCurrentCar.CarGO.name.Replace("(Clone)", ""));
 	}
 
 	[Fact]

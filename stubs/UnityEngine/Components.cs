@@ -326,14 +326,13 @@ namespace UnityEngine
 
 	public static class StaticBatchingUtility
 	{
-		// Nothing is batched; the objects stay under the given root.
+		// Nothing is batched; the objects stay where they are in the hierarchy.
 		public static void Combine(GameObject _root)
 		{
 		}
 
 		public static void Combine(GameObject[] _objects, GameObject _root)
 		{
-			foreach (GameObject _go in _objects) if (_go.transform.root != _root.transform) _go.transform.parent = _root.transform;
 		}
 	}
 
