@@ -61,6 +61,9 @@ public static class Scenes
 	{
 		GameObject _camera = new GameObject("Main Camera", typeof(Camera), typeof(GUILayer), typeof(AudioSource), typeof(FPSCounter), typeof(CarCameras), typeof(GarageController));
 		_camera.transform.position = new Vector3(0, 1.5f, -7);
+		AudioClip _music = new AudioClip { name = "menu_music" };
+		_camera.audio.clip = _music;
+		_camera.audio.loop = true;
 		Menu();
 		UserInfoPanel();
 		Place("CameraPositionShop", new Vector3(4, 2, -5), new Vector3(10, -40, 0));
@@ -70,7 +73,7 @@ public static class Scenes
 		new GameObject("RTColorPicker", typeof(RTColorPicker));
 		Assets.Box("DirectionArrows", null, new Vector3(0, 0.01f, 6), new Vector3(2, 0.01f, 1)).AddComponent<ArrowsAnimate>();
 		new GameObject("EnviromentSound");
-		new GameObject("MenuSound", typeof(MenuSoundController)).GetComponent<MenuSoundController>().BackgroundMusic = new AudioClip { name = "menu_music" };
+		new GameObject("MenuSound", typeof(MenuSoundController)).GetComponent<MenuSoundController>().BackgroundMusic = _music;
 		GameObject _trees = new GameObject("Trees");
 		for (int i = 0; i < 3; i++) Assets.Box("Tree" + i, _trees.transform, new Vector3(i * 4 - 4, 2, 12), new Vector3(1, 4, 1));
 		GameObject _trigger = new GameObject("TreesTrigger", typeof(BoxCollider), typeof(DisableObjects));

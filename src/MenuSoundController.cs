@@ -20,7 +20,6 @@ public class MenuSoundController : MonoBehaviour
 			MainCamera = GameObject.Find("Main Camera").transform;
 			// 128 is the middle of Unity's 0 to 256 priority range, where 0 is highest.
 			BackgroundMusicS = CreateAudioSource(GameObject.Find("EnviromentSound").transform, BackgroundMusic, true, 128);
-			BackgroundMusicS.Play();
 			
 			GameObject Trees = GameObject.Find("Trees");
 			GameObject StreetLights = GameObject.Find("StreetLights");

@@ -117,9 +117,9 @@ public class MenuTests
 		Assert.Contains("You want to save your changes?", run.Do("tap BackButton", "wait 1", "screen"));
 		string menu = run.Do("tap GUIConfirmationWindow:Button0", "wait 3", "screen");
 		Assert.Contains("] главное меню", menu);
-		Assert.Contains("] 30 | 3", menu);
+		Assert.Contains("] 30 | 2", menu);
 		Assert.Equal(new[] { 0, 1, 1 }, new[] { Saved("CurrentLanguage"), Saved("CurrentUnit"), Saved("GraphicsShowFPS") });
-		Assert.Contains("] 30 | 3", run.Restart().Do("wait 3", "screen"));
+		Assert.Contains("] 30 | 2", run.Restart().Do("wait 3", "screen"));
 	}
 
 	[Fact]
@@ -127,12 +127,16 @@ public class MenuTests
 	{
 		Run run = Garage("i\tHistory%3ACurrentMusicLevel\t1", "i\tHistory%3ACurrentSoundsLevel\t8");
 		AudioSource music = GameObject.Find("Main Camera").audio;
+		Assert.True(music.isPlaying && music.loop);
+		Assert.Equal("menu_music", music.clip.name);
+		Assert.Equal(0.125f, music.volume);
+		Assert.False(MenuSoundController.BackgroundMusicS.isPlaying);
 		string sounds = run.Do("tap Point4", "wait 3", "tap Point1", "wait 1", "tap LineArrowrightGO0", "tap LineArrowleftGO1", "screen");
 		Assert.Contains("] ||||||||||||||||", sounds);
 		Assert.Contains("] disabled", sounds);
-		Assert.False(music.enabled);
+		Assert.False(music.isPlaying);
 		run.Do("tap LineArrowrightGO1", "tap LineArrowrightGO1");
-		Assert.True(music.enabled);
+		Assert.True(music.isPlaying);
 		Assert.Equal(0.25f, music.volume);
 
 		Assert.Contains("About game", run.Do("tap Point3", "wait 1", "tap GUIConfirmationWindow:Button0", "wait 1", "screen"));

@@ -28,7 +28,7 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void GarageTurnsTheFansScrollsTheArrowsAndStartsTheMusic()
+	public void GarageTurnsTheFansAndScrollsTheArrows()
 	{
 		Run run = new Run(1, OwnedCar());
 		Transform fan = GameObject.Find("RoofFan1").transform;
@@ -38,9 +38,6 @@ public class SceneTests
 		run.Do("wait 0.6");
 		Assert.InRange(fan.eulerAngles.y - y, 0.6f * 30, 0.6f * 60);
 		Assert.Equal(0.4f, arrows.GetTextureOffset("_MainTex").x, 3);
-		Assert.True(MenuSoundController.BackgroundMusicS.isPlaying);
-		Assert.Equal("menu_music", MenuSoundController.BackgroundMusicS.clip.name);
-		Assert.Equal("EnviromentSound", MenuSoundController.BackgroundMusicS.transform.parent.name);
 	}
 
 	[Fact]

@@ -287,11 +287,17 @@ namespace UnityEngine
 		public float volume = 1f, pitch = 1f, dopplerLevel = 1f;
 		public bool loop, playOnAwake = true;
 		public int priority = 128;
-		public bool isPlaying;
+		bool played;
+
+		// A disabled source is silent; enabled again, a playOnAwake source (the only kind the game re-enables) plays again.
+		public bool isPlaying
+		{
+			get { return played && enabled; }
+		}
 
 		public void Play()
 		{
-			isPlaying = true;
+			played = true;
 		}
 	}
 

@@ -173,7 +173,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		public static int Level = 3;
+		public static int Level = 2;
 
 		public static int GetQualityLevel()
 		{
