@@ -206,10 +206,9 @@ namespace UnityEngine
 				building = false;
 			}
 			// The engine starts each source of the scene that has a clip and playOnAwake set.
-			foreach (GameObject _go in Objects.ToArray())
+			foreach (AudioSource _source in Object.FindSceneObjectsOfType(typeof(AudioSource)))
 			{
-				AudioSource _source = _go.GetComponent<AudioSource>();
-				if (_source != null && _source.enabled && _source.playOnAwake && _source.clip != null) _source.Play();
+				if (_source.enabled && _source.playOnAwake && _source.clip != null) _source.Play();
 			}
 			AwakeAll();
 		}
