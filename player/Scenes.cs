@@ -89,7 +89,7 @@ public static class Scenes
 		_parent.transform.parent = _root.transform;
 		GameObject _camera = new GameObject("Main Camera", typeof(Camera), typeof(MotionBlur), typeof(FPSCounter), typeof(RaceController));
 		_camera.transform.parent = _parent.transform;
-		GameObject _tachometer = Assets.Box("TachometerPlane", _camera.transform, new Vector3(0.9f, 0f, 2f), new Vector3(0.6f, 0.6f, 0.01f));
+		GameObject _tachometer = Assets.Box("TachometerPlane", _camera.transform, new Vector3(0.9f, -0.35f, 2f), new Vector3(0.6f, 0.6f, 0.01f));
 		_tachometer.transform.localEulerAngles = new Vector3(0, -180, 0);
 		_tachometer.renderer.sharedMaterials = new Material[] { _tachometer.renderer.sharedMaterial, new Material(Shader.Find("Cutout")) { name = "TachometerArrow" } };
 		Menu();

@@ -68,12 +68,12 @@ public class TachometerController
 				Vector3 _dif = _max_carmera_pos - _carmera_pos;
 				TachometerRect = new Rect (_carmera_pos.x, _carmera_pos.y, _dif.x, _dif.y);
 				Debug.Log (TachometerRect);
-			// Index 0 is the up-shift zone and index 1 the down-shift zone, matching the
-			// SwitchGear argument and TachometersTilts; each is half the rect's height and 1.2
-			// times its width.
+			// Index 0 is the up-shift zone (upper half) and index 1 the down-shift zone (lower
+			// half), matching the SwitchGear argument and TachometersTilts; each is half the rect's
+			// height and 1.2 times its width, in the bottom-left pixels of Input.mousePosition.
 			TachometerButtons = new Rect[] {
-					new Rect (TachometerRect.xMin, Screen.height - TachometerRect.yMax + TachometerRect.height / 2f, TachometerRect.width * 1.2f, TachometerRect.height / 2f),
-					new Rect (TachometerRect.xMin, Screen.height - TachometerRect.yMax, TachometerRect.width * 1.2f, TachometerRect.height / 2f)
+					new Rect (TachometerRect.xMin, TachometerRect.yMin + TachometerRect.height / 2f, TachometerRect.width * 1.2f, TachometerRect.height / 2f),
+					new Rect (TachometerRect.xMin, TachometerRect.yMin, TachometerRect.width * 1.2f, TachometerRect.height / 2f)
 				};
 				//	Set camera bounds
 				RaceController.CarCamerasComponent.BordersSetup (Mathf.RoundToInt (TachometerRect.left));

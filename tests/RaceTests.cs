@@ -20,7 +20,7 @@ public class RaceTests
 	}
 
 	/// <summary>
-	/// Drives to the results window, clicking the tachometer's upper zone whenever _shift says so
+	/// Drives to the results window, clicking the tachometer's upper half whenever _shift says so
 	/// (given the screen), and returns the results screen.
 	/// </summary>
 	static string Drive(Run _run, Func<string, bool> _shift, bool _nitro = false)
@@ -32,8 +32,8 @@ public class RaceTests
 			if (screen.Contains("GUIInformationWindow")) return screen;
 			if (_shift(screen))
 			{
-				Vector2 up = MenuController.UserCarController.TachometerControl.TachometerButtons[0].center;
-				_run.Do(string.Format("click {0:0} {1:0}", up.x, up.y), "wait 0.4");
+				Rect tachometer = TachometerController.TachometerRect;
+				_run.Do(string.Format("click {0:0} {1:0}", tachometer.center.x, tachometer.yMax - tachometer.height / 4), "wait 0.4");
 			}
 		}
 		throw new Exception("The race did not end.");
@@ -41,7 +41,7 @@ public class RaceTests
 
 	static bool Green(string _screen)
 	{
-		return _screen.Contains("GUILED [568,245 50x50] green_arrow");
+		return _screen.Contains("GUILED [568,154 50x50] green_arrow");
 	}
 
 	/// <summary>The prize total of the results window, in thousands as the money is kept.</summary>
@@ -59,7 +59,7 @@ public class RaceTests
 		string intro = run.Do("wait 1", "click 500 300", "wait 0.5", "screen");
 		// The first race shows the gas tutorial's zone; the HUD shows first gear.
 		Assert.Contains("texture TouchArea [15,60 102x205] window", intro);
-		Assert.Contains("label [618,292 64x64] 1", intro);
+		Assert.Contains("label [618,201 64x64] 1", intro);
 		Assert.DoesNotContain("label [15,70", run.Do("tap PedalGasGO", "wait 3", "screen"));
 		// Green: the race time and the gap are drawn.
 		Assert.Contains("label [15,70", run.Do("wait 1.1", "screen"));
