@@ -768,7 +768,7 @@ public class CarDragControllerClass
 			if (!this.RaceEndBool && CarDragControllerClass.StartCameraAnim <= 0f)
 			{
 				// If PressGasPedal is true, GasTutorial is non-null, because Update sets that flag
-				// only while the tutorial exists.
+				// only while the tutorial exists and CleanData clears both.
 				if ((CarDragControllerClass.GasTutorial != null && !CarDragControllerClass.RaceStartBool) || CarDragControllerClass.PressGasPedal)
 				{
 					CarDragControllerClass.GasTutorial.OnGUI();
@@ -812,6 +812,7 @@ public class CarDragControllerClass
 		}
 		CarDragControllerClass.ShiftTutorial = null;
 		CarDragControllerClass.GasTutorial = null;
+		CarDragControllerClass.PressGasPedal = false;
 		this.Winner = false;
 		this.RaceEndBool = false;
 		this.MaximumSpeed = 0f;

@@ -156,6 +156,7 @@ public class RaceController : MonoBehaviour
 		//-------------------//
 
 		RaceEnd = false;
+		N2OEnable = false;
 		Dict = Configuration.LangDictionary;
 
 		GameObject CurUserCarGO = StaticCarsController.UserCurrentCar.CarGO;

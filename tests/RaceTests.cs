@@ -89,13 +89,21 @@ public class RaceTests
 	[Fact]
 	public void ARaceLeftInFirstGearFailsWithTheOverheatingCaption()
 	{
-		Run run = new Run(2, Prefs("", NotFirstRace));
+		Run run = new Run(2, Prefs(""));
 		Launch(run);
+		// The first race's gas pedal is held to the end.
+		Input.mousePosition = new Vector3(50, 100, 0);
+		Input.SetMouseButton(0, true);
 		string results = Drive(run, _s => false);
+		Input.SetMouseButton(0, false);
 		Assert.Contains("Engine overheating...", results);
 		Assert.Contains("] cancel", results);
 		Assert.Equal(0f, Total(results));
 		Assert.Equal(0f, StaticRaceController.AfterRaceData.Time);
+		// The next race shows no tutorial.
+		run.Do("wait 1", "tap Point1", "wait 3", "click 500 300", "wait 9");
+		Assert.Null(CarDragControllerClass.GasTutorial);
+		Assert.DoesNotContain("Exception", run.Out.ToString());
 	}
 
 	[Fact]
@@ -120,7 +128,7 @@ public class RaceTests
 	[Fact]
 	public void PauseStopsTheRaceAndResumesRestartsOrQuits()
 	{
-		Run run = new Run(2, Prefs("", NotFirstRace, "i\tHistory%3ACurrentSoundsLevel\t4"));
+		Run run = new Run(2, Prefs("0,0,0,1,0,0,", NotFirstRace, "i\tHistory%3ACurrentSoundsLevel\t4"));
 		run.Do("wait 0.5");
 		AudioSource sound = StaticCarsController.UserCurrentCar.CarGO.GetComponent<SoundController>().engineThrottleSource;
 		float idle = sound.volume, idlePitch = sound.pitch;
@@ -151,6 +159,10 @@ public class RaceTests
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.False(CarDragControllerClass.RaceStartBool);
 		Assert.Equal(1f, Time.timeScale);
+		// The nitro left unused in the last race is not offered before this one starts.
+		float power = MenuController.UserCarController.DrivetrainControl.powerMultiplier;
+		run.Do("key R");
+		Assert.Equal(power, MenuController.UserCarController.DrivetrainControl.powerMultiplier);
 		string garage = run.Do("key Escape", "tap Point2", "wait 3", "screen");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Contains("] race", garage);
