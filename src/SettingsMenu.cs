@@ -107,6 +107,10 @@ public class SettingsMenu : Menu {
       new ConfirmationWindow(_message, delegate(bool _yes) {
         if (_yes) {
           Configuration.ApplySettings(ChangedCategory, ChangedPoints);
+        }else {
+          // Refused edits are dropped and the volume heard goes back to the saved levels.
+          ChangedPoints = new ChangedSettingsPoints();
+          Configuration.SetSoundAndMusicVolume(ChangedPoints.SoundsLevel, ChangedPoints.MusicLevel);
         }
         // After a confirmed graphics change the menu is not rebuilt here; on refusal, or for any
         // other category, navigation goes on.
@@ -207,8 +211,7 @@ public class SettingsMenu : Menu {
         }
       }
       ChangedPoints.SoundsLevel = _point;
-      // Volume is set at once so the change can be heard before saving; nothing here resets it if
-      // the change is refused.
+      // Volume is set at once so the change can be heard before saving; a refusal sets it back.
       Configuration.SetSoundAndMusicVolume(ChangedPoints.SoundsLevel, ChangedPoints.MusicLevel);
       return _text;
     };

@@ -138,6 +138,11 @@ public class MenuTests
 		run.Do("tap LineArrowrightGO1", "tap LineArrowrightGO1");
 		Assert.True(music.isPlaying);
 		Assert.Equal(0.25f, music.volume);
+		// Refused, the change is dropped and the saved level is heard again.
+		run.Do("tap Point0", "wait 1", "tap GUIConfirmationWindow:Button1", "wait 1");
+		Assert.Equal(0.125f, music.volume);
+		run.Do("tap Point1", "wait 1", "tap LineArrowrightGO1");
+		Assert.Equal(0.25f, music.volume);
 
 		Assert.Contains("About game", run.Do("tap Point3", "wait 1", "tap GUIConfirmationWindow:Button0", "wait 1", "screen"));
 		Assert.Equal(2, Saved("CurrentMusicLevel"));
