@@ -1061,7 +1061,7 @@ public static class Configuration
 				LangStruct.MenuDictionary.Add
 					("UpgradeMenu",new MenuStrings("upgrade","Informations",LangStruct.UpgradePartsName));
 				LangStruct.MenuDictionary.Add
-					("UpgradePatternMenu",new MenuStrings(string.Empty,new string[] {"buy","sell"}));
+					("UpgradePatternMenu",new MenuStrings(string.Empty,new string[] {"sell","buy"}));
 				LangStruct.MenuDictionary.Add
 					("RaceMenu",new MenuStrings(string.Empty,LangStruct.RaceModeTypes));
 				LangStruct.MenuDictionary.Add

@@ -23,7 +23,8 @@ public class Menu {
 		MenuStrings MStrings = Configuration.LangStruct.MenuDictionary[MenuName];
 		MenuDescription = MStrings.Description;
 		SidePanelTitle = MStrings.SidePanelTitle;
-		PointsStrings = MStrings.Buttons;
+		// A copy, so that a menu that moves its strings leaves the dictionary's as they are.
+		PointsStrings = (string[])MStrings.Buttons.Clone();
 		PointsCount = PointsStrings.Length;
 		PointsWidths = new int[PointsCount];
 		for(int i=0; i < PointsCount; i++) {

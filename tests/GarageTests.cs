@@ -95,8 +95,10 @@ public class GarageTests
 		run.Do(Garage);
 		string engine = run.Do("tap Point1", "wait 3", "tap Point0", "wait 3", "screen");
 		foreach (string label in new[] { "] engine", "] 1 level", "] 2 480 $", "] 170 + 10 hp" }) Assert.Contains(label, engine);
+		Assert.Equal(new[] { "buy" }, CreateMenu.PointsStrings);
 		// The first engine stage keeps the Hunter at 180 hp, the top of power level 1; the second takes it to 189 hp, level 2.
 		Assert.DoesNotContain("power level", Confirm(run, "Point0", true));
+		Assert.Equal(new[] { "sell", "buy" }, CreateMenu.PointsStrings);
 		Assert.Contains("power level of your vehicle class to 2 level!  | Do you really want to buy a more powerful engine 2 stage? Upgrade will cost you 3 100$.", Confirm(run, "Point1", true));
 		Assert.Equal(4.42f, (float)Configuration.Data.CurrentMoney, 3);
 		Assert.Contains("reduce your car's power class to 1 level. | Do you really want to sell this upgrade for 1 550$", Confirm(run, "Point0", true));
