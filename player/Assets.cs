@@ -9,8 +9,8 @@ public static class Assets
 	static readonly Dictionary<string, Vector2> sizes = new Dictionary<string, Vector2>
 	{
 		{ "GUICarInfoPanel", new Vector2(480, 100) },
-		{ "GUICarInfoLine", new Vector2(128, 16) },
-		{ "GUICarInfoLineFull", new Vector2(128, 16) }
+		{ "GUICarInfoLine", new Vector2(100, 15) },
+		{ "GUICarInfoLineFull", new Vector2(100, 15) }
 	};
 
 	public static UnityEngine.Object Make(string _name)

@@ -158,9 +158,9 @@ public class StaticCarsController
         for (int i = 0; i < 3; i++)
         {
             // Each bar starts 130 pixels after the previous one, from x = 110. The full background
-            // line is drawn first and then overdrawn by the filled part of width size. size must
-            // stay between 0 and 100, or GetPixels reads outside the 100x15 line.
-            int size = (int)Math.Round(_lines[i]);
+            // line is drawn first and then overdrawn by the filled part of width size, which is
+            // kept within the 100 pixels of the line.
+            int size = Math.Min((int)Math.Round(_lines[i]), 100);
             BaseInfoTexture.SetPixels(110 + (130 * i), 10, 100, 15, CarInfoLineFullTexture.GetPixels(0, 0, 100, 15));
             BaseInfoTexture.SetPixels(110 + (130 * i), 10, size, 15, CarInfoLineTexture.GetPixels(0, 0, size, 15));
         }

@@ -68,6 +68,11 @@ public class GarageTests
 		Assert.Contains("Do you already have a car.", Confirm(run, "Point2", true));
 		run.Do("tap Point3", "wait 1");
 		Assert.Contains("Do you have enough money to buy a car.", Confirm(run, "Point2", true));
+		// The Buffalo's weight bar (2150 / 20) is kept within the 100 pixels of its line.
+		string[] back = new string[11];
+		for (int i = 0; i < back.Length; i++) back[i] = "tap Point0";
+		run.Do(back);
+		Assert.Contains("] Buffalo", run.Do("wait 1", "screen"));
 		NoException(run);
 	}
 
