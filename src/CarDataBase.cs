@@ -60,7 +60,7 @@ public class CarDataBase
 		Add("Super GT", 1500, 135, 4.7f, 445, CarDriveE.Back, 6, 3);
 		Add("Ironclaw", 1770, 156, 3.8f, 480, CarDriveE.Back, 6, 2);
 		
-		Sort(_count);
+		Sort(_gi);
 	}
 	
 	/// <summary>
@@ -105,7 +105,7 @@ public class CarDataBase
 			index[min] = temp_i;
 		}
 		
-		// Slots beyond the cars added stay null and, with price 0, are moved to the front.
+		// Only the cars added are sorted, so CarsData holds exactly those cars.
 		for (int i = 0; i < _count; i++) {
 			copy[i] = CarsData[index[i]];
 		}

@@ -17,7 +17,7 @@ public class SecInt
         Value = _value * Length;
     }
 
-    public string ToString()
+    public override string ToString()
     { return (Value / Length).ToString(); }
 
     public string ToString(string _format)

@@ -27,6 +27,8 @@ public class RulesTests
 		for (int i = 1; i < cars.Length; i++) Assert.True(cars[i - 1].Price <= cars[i].Price);
 		Assert.Equal("Stratum", cars[0].Model);
 		Assert.Equal("Ironclaw", cars[27].Model);
+		// A larger count still holds just the cars added.
+		Assert.Equal(cars.Length, new CarDataBase(30).CarsData.Length);
 	}
 
 	[Fact]
@@ -49,6 +51,7 @@ public class RulesTests
 		HistoryStruct back = HistoryController.Data;
 		Assert.Equal(data.Cars, back.Cars);
 		Assert.Equal(2, (int)back.CarsCount);
+		Assert.Equal("2 cars", back.CarsCount + " cars");
 		Assert.True(back.CarrerRacesWin[11]);
 		Assert.False(back.CarrerRacesWin[10]);
 		Assert.Equal(12.5f, (float)back.CurrentMoney, 3);
