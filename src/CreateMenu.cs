@@ -55,11 +55,12 @@ public static class CreateMenu {
 	/// Создание нового меню
 	/// </summary>
 	public static void Init(Menu _reference) {
-		// When an old menu exists its objects are torn down and the base panel is kept; otherwise
-		// the panel is created.
+		// When an old menu exists its objects are torn down and the base panel is kept, unless
+		// Destroy took it too (animation off); a missing panel is created.
 		if(PointsParentGO != null) {
 			Destroy();
-		} else {
+		}
+		if(PointsParentGO == null || !AnimationEnabled) {
 			BasePanelGO = StaticHelpFunctions.CreateGUITexture(
 				0,
 				"GUIBasePanel", "GUIBasePanel",

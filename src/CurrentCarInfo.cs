@@ -502,7 +502,8 @@ public class CurrentCarInfo
 		_color.a = 1.0f;
 		body.material.color = _color;
 		
-		if (Configuration.Mode != GameModeE.Race)
+		// Race and studio keep only the fitted kit (the body itself); the others are destroyed.
+		if (Configuration.Mode != GameModeE.Race && Configuration.Mode != GameModeE.Studio)
 		{
 		    for (int i = 0; i < MaxKit; i++)
 		        BodyKitsGO[i].renderer.material.color = _color;

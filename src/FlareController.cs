@@ -179,10 +179,10 @@ public class FlareController : MonoBehaviour
             // set Y euler angle.
             CF.StartRotY = TF.eulerAngles.y - StartCarY + 180f;
             // front.
-            if (CF.Front && CF.LensControl.brightness > 0.6f)
+            if (CF.Front && CF.LensControl != null && CF.LensControl.brightness > 0.6f)
                 CF.LensControl.brightness = 0.6f;
             // studio?
-            if (StudioMode && CF.Front == true)
+            if (StudioMode && CF.Front == true && CF.LensControl != null)
             {
                 // brightness to middle.
                 CF.LensControl.brightness = 0.6f;
@@ -219,6 +219,8 @@ public class FlareController : MonoBehaviour
         {
             // get CarFlare at i.
             CarFlare CF = Flares[i];
+            // a flare without a LensFlare is left as it is.
+            if (CF.LensControl == null) continue;
             // create new game object.
             Transform GO = ((GameObject)Instantiate(LensObj)).transform;
             // get LensFlare.

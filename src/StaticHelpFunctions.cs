@@ -12,6 +12,11 @@ public static class StaticHelpFunctions
     /// </summary>
     public static GameObject[] SceneObjects;
     
+    /// <summary>
+    /// The same snapshot for the GUI objects, kept apart so that each hide is undone by its own show.
+    /// </summary>
+    private static GameObject[] SceneGUIObjects;
+    
     private static GameObject CurrentScreen;
     
     /// <summary>
@@ -53,8 +58,8 @@ public static class StaticHelpFunctions
     /// <param name='_visible'>Set visible only those objects which used GUITexture component.</param>
     public static void VisibleGUIObject(bool _visible)
     {
-        if (!_visible) SceneObjects = (GameObject[]) UnityEngine.Object.FindSceneObjectsOfType(typeof(GameObject));
-        foreach (GameObject item in SceneObjects)
+        if (!_visible) SceneGUIObjects = (GameObject[]) UnityEngine.Object.FindSceneObjectsOfType(typeof(GameObject));
+        foreach (GameObject item in SceneGUIObjects)
         {
             if (item != null) ActivateGUI(item.transform, _visible);
         }
