@@ -1217,7 +1217,7 @@ public static class Configuration
 				LangStruct.DistanceType = new string[3] { "чверть милі", "половина милі", "миля" };
 				LangStruct.RaceModeTypes = new string[3] { "кар'єра", "швидка гонка", "навчання" };
 				LangStruct.Languages = new string[3] { "русский", "english", "українська" };
-				LangStruct.RaceCameras = new string[7] { "позаду", "від переднього бампера", "від заднього бампера", "зліва позаду", "зліва попереду", "зверху", "вільний огляд" };
+				LangStruct.RaceCameras = new string[7] { "зліва позаду", "від переднього бампера", "від заднього бампера", "позаду", "зліва попереду", "зверху", "вільний огляд" };
 				LangStruct.SpeedUnitsFull = new string[2] {"кілометри у годину","милі у годину"};
 				LangStruct.SpeedUnitsShort = new string[2] {"км/ч","миль/ч"};
 				LangStruct.SpeedUnitsLCD = new string[2] {"KMH","MPH"};

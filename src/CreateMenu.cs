@@ -199,6 +199,7 @@ public static class CreateMenu {
 							OldCurrentPush = CurrentPush;
 						} else {
 							PointsGT[CurrentPush].color = BackButtonColors[1];
+							PointsGT[CurrentPush].transform.localScale = Vector3.zero;
 						}
 						// A shared handler replaces all the button handlers.
 						if(Reference.SharedHandle != null) {

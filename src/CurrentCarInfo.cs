@@ -185,7 +185,7 @@ public class CurrentCarInfo
 			{
 				int max = Info.KitsCount;
 				System.Random rnd = new System.Random();
-				kit_id = rnd.Next(0, max);
+				kit_id = rnd.Next(0, max + 1);
 				CurrentKit = kit_id - 1;
 				
 				if (kit_id != 0)
@@ -574,7 +574,7 @@ public class CurrentCarInfo
 
         PhysicsEnabled = _disable;
         CarGO.GetComponent<SoundController>().enabled = _disable;
-        CarGO.GetComponent<AxisCarController>().enabled = _disable;
+        car_controller.enabled = _disable;
         CarGO.GetComponent<CarDynamics>().enabled = _disable;
         CarGO.GetComponent<Drivetrain>().enabled = _disable;
         CarGO.GetComponent<Wheels>().enabled = _disable;

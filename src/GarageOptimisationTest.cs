@@ -43,7 +43,7 @@ public class GarageOptimisationTest : MonoBehaviour
         // A non-zero controller setting selects MobileCarController in place of AxisCarController.
         if (CarGO.GetComponent<CarDynamics>().controller != 0) ca = CarGO.GetComponent<MobileCarController>();
         CarGO.GetComponent<SoundController>().enabled = _disable;
-        CarGO.GetComponent<AxisCarController>().enabled = _disable;
+        ca.enabled = _disable;
         CarGO.GetComponent<CarDynamics>().enabled = _disable;
         CarGO.GetComponent<Drivetrain>().enabled = _disable;
         CarGO.GetComponent<Wheels>().enabled = _disable;

@@ -613,7 +613,7 @@ public class RaceController : MonoBehaviour
 				if(n==0 && CarControllers[0].DistanceIntervals[i].Time!=0 && CarControllers[1].DistanceIntervals[i].Time!=0)
 					Captions += ReturnFormat.Distance(Temp[i], 0, FormatPostfixTypeE.Text) + "\n";
 
-				if(DistancesIntervals[i].Time!=0)
+				if(CarControllers[0].DistanceIntervals[i].Time!=0 && CarControllers[1].DistanceIntervals[i].Time!=0)
 					MValues[n] += ReturnFormat.Speed(DistancesIntervals[i].Speed, FormatPostfixTypeE.Text) + "|" + ReturnFormat.Time(DistancesIntervals[i].Time, FormatPostfixTypeE.Text) + "\n";
 			}
 		}
@@ -835,7 +835,7 @@ public class RaceController : MonoBehaviour
 
 			bool KeyForN2OActivation = Input.GetKeyUp(KeyCode.R);
 
-			if(N2OEnable)
+			if(N2OEnable && !Pause)
 			{
 				if(Input.GetMouseButtonDown(0) || KeyForN2OActivation)
 				{

@@ -102,8 +102,8 @@ public static class ReturnFormat
 		{
 			string KPH = Configuration.LangStruct.SpeedUnitsLCD[_curunit];
 			
-			// LCD speeds below 100 are padded with a leading "0", so 85 becomes "085".
-			MValue = ((_speed < 100) ? "0" : string.Empty) + MValue + " " + KPH;
+			// LCD speeds are padded to three digits with leading "0"s, so 85 becomes "085".
+			MValue = MValue.PadLeft(3, '0') + " " + KPH;
 		}
 
 		return MValue;

@@ -110,9 +110,9 @@ public static class StaticRaceController
 
                 for (int i = 0; i < NpcCarsLength; ++i)
                 { int car_power = NpcCarsData[i].Power; if (car_power >= min_idx && car_power <= max_level_power) randomarr.Add(i); }
-                // Range over ints excludes the upper bound and picks any id between the first and
-                // last match, not only matching ones; an empty match list throws here.
-                int teh = 0; teh = UnityEngine.Random.Range(randomarr[0], randomarr[randomarr.Count - 1]); RivalCarId = teh;
+                // Range over ints excludes the upper bound, so any of the matching cars is picked;
+                // an empty match list throws here.
+                int teh = 0; teh = randomarr[UnityEngine.Random.Range(0, randomarr.Count)]; RivalCarId = teh;
             }
             else
             {

@@ -147,7 +147,11 @@ public class ConfirmationWindow : TextWindow
                 Destroy();
                 WindowHandle(ButtonPush == 0 ? true : false);
             }
-            else ButtonsGO[ButtonPush].guiTexture.color = ButtonsColors[1];
+            else
+            {
+                ButtonsGO[ButtonPush].guiTexture.color = ButtonsColors[1];
+                ButtonPush = -1;
+            }
         }
     }
     
