@@ -1,6 +1,5 @@
 using UnityEngine;
 
-//Def
 public delegate void PointHandleDelegate();
 public delegate void MoveToPointDelegate();
 public delegate void RectanglesWindowHandleDelegate(int _push_rect);
