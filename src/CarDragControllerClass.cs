@@ -42,10 +42,10 @@ public class CarDragControllerClass
 		{
 			this.DistanceIntervals[j] = new DistanceIntervalInfoStruct();
 		}
-		Transform[] datum = new Transform[2];
+		Transform[] finishLines = new Transform[2];
 		for (int k = 0; k < 2; k++)
 		{
-			datum[k] = GameObject.Find("FinishLine" + (k + 1)).transform;
+			finishLines[k] = GameObject.Find("FinishLine" + (k + 1)).transform;
 		}
 		if (RaceController.RaceType == RaceDistanceTypeE.HalfMile)
 		{
@@ -61,7 +61,7 @@ public class CarDragControllerClass
 		// RaceType is cast to an int and used as an index into the two FinishLine objects, so enum
 		// value 0 must match FinishLine1 and 1 must match FinishLine2. TotalDistance is measured
 		// along world z from the car's spawn point, not from a shared start line.
-		this.TotalDistance = datum[(int)RaceController.RaceType].position.z - this.StartPositionZ;
+		this.TotalDistance = finishLines[(int)RaceController.RaceType].position.z - this.StartPositionZ;
 		this.InitializeController();
 		// GearsCount includes one gear that has no shift record. GearsIntervals keeps one entry
 		// for each upshift, indexed by drivetrain gear minus 2.
@@ -89,7 +89,7 @@ public class CarDragControllerClass
 			this.CurrentController.autoBrake = true;
 			// Only the player's controller removes the unused finish line. The rival's constructor
 			// also looks both lines up by name, so the rival must be built before the player.
-			UnityEngine.Object.Destroy(datum[1 - (int)RaceController.RaceType].gameObject);
+			UnityEngine.Object.Destroy(finishLines[1 - (int)RaceController.RaceType].gameObject);
 			this.TLController = new TrafficLightController(this);
 			CarDragControllerClass.FinishCameraPositionGO = GameObject.Find("FinishCamera" + ((int)(RaceController.RaceType + 1)));
 			this.StaticBatchingStreetLights();
@@ -110,7 +110,7 @@ public class CarDragControllerClass
 			}
 			// The result is added to the 3 s field initializer, so the rival fires nitro between
 			// 3.11 s and 3.99 s of race time.
-			this.RivalN2OTime += (float)random.Next(1, 10) * 0.1f + (float)random.Next(1, 10) * 0.01f;
+			this.RivalN2OTime += random.Next(1, 10) * 0.1f + random.Next(1, 10) * 0.01f;
 		}
 		// This is read after SetupDrivetrainParameters has overwritten maxRPM, so it holds the
 		// race value (power-level RPM + 500) and not the prefab value.
@@ -129,24 +129,24 @@ public class CarDragControllerClass
 	public void SetupGUIBoxes()
 	{
 		Rect tachometerRect = TachometerController.TachometerRect;
-		float num = 64f;
-		float num2 = 64f;
-		this.GearBoxRect = new Rect(tachometerRect.xMin - 50f, tachometerRect.yMin + 70f, num, num2);
-		this.SpeedBoxRect = new Rect(tachometerRect.xMin - 105f, tachometerRect.yMin + 130f, num * 2f, num2);
-		this.RPMBoxRect = new Rect(tachometerRect.xMin - 105f, tachometerRect.yMin + 130f + 64f, num * 2f, num2);
-		this.RaceTimeBoxRect = new Rect(15f, 70f, num * 2f, num2);
-		this.OutrunningMeterBoxRect = new Rect(15f, 130f, num * 2f, num2);
+		float boxWidth = 64f;
+		float boxHeight = 64f;
+		this.GearBoxRect = new Rect(tachometerRect.xMin - 50f, tachometerRect.yMin + 70f, boxWidth, boxHeight);
+		this.SpeedBoxRect = new Rect(tachometerRect.xMin - 105f, tachometerRect.yMin + 130f, boxWidth * 2f, boxHeight);
+		this.RPMBoxRect = new Rect(tachometerRect.xMin - 105f, tachometerRect.yMin + 130f + 64f, boxWidth * 2f, boxHeight);
+		this.RaceTimeBoxRect = new Rect(15f, 70f, boxWidth * 2f, boxHeight);
+		this.OutrunningMeterBoxRect = new Rect(15f, 130f, boxWidth * 2f, boxHeight);
 		if (ScreenValues.SmallResolution)
 		{
 			// Width and height are crossed here: the box height comes from screen width and the
 			// box width from screen height.
-			num2 = 0.08f * (float)Screen.width;
-			num = 0.133f * (float)Screen.height;
-			this.GearBoxRect = new Rect(tachometerRect.xMin - 30f, tachometerRect.yMin + 70f, num * 1.2f, num2 * 1.2f);
-			this.SpeedBoxRect = new Rect(tachometerRect.xMin - 72f, tachometerRect.yMin + 110f, num * 2f, num2);
-			this.RPMBoxRect = new Rect(tachometerRect.xMin - 72f, tachometerRect.yMin + 110f + 40f, num * 2f, num2);
-			this.RaceTimeBoxRect = new Rect(15f, 60f, num * 2f, num2);
-			this.OutrunningMeterBoxRect = new Rect(15f, 100f, num * 2f, num2);
+			boxHeight = 0.08f * Screen.width;
+			boxWidth = 0.133f * Screen.height;
+			this.GearBoxRect = new Rect(tachometerRect.xMin - 30f, tachometerRect.yMin + 70f, boxWidth * 1.2f, boxHeight * 1.2f);
+			this.SpeedBoxRect = new Rect(tachometerRect.xMin - 72f, tachometerRect.yMin + 110f, boxWidth * 2f, boxHeight);
+			this.RPMBoxRect = new Rect(tachometerRect.xMin - 72f, tachometerRect.yMin + 110f + 40f, boxWidth * 2f, boxHeight);
+			this.RaceTimeBoxRect = new Rect(15f, 60f, boxWidth * 2f, boxHeight);
+			this.OutrunningMeterBoxRect = new Rect(15f, 100f, boxWidth * 2f, boxHeight);
 		}
 	}
 
@@ -154,38 +154,38 @@ public class CarDragControllerClass
 	{
 		// Half mile has four street-light groups and the other race type has two. Missing groups
 		// are skipped.
-		int num = (RaceController.RaceType != RaceDistanceTypeE.HalfMile) ? 2 : 4;
-		List<GameObject> list = new List<GameObject>();
-		List<GameObject> list2 = new List<GameObject>();
-		for (int i = 0; i < num; i++)
+		int groupCount = (RaceController.RaceType != RaceDistanceTypeE.HalfMile) ? 2 : 4;
+		List<GameObject> streetLights = new List<GameObject>();
+		List<GameObject> lightBlobs = new List<GameObject>();
+		for (int i = 0; i < groupCount; i++)
 		{
-			GameObject gameObject = GameObject.Find("StreetLightsGroup" + (i + 1));
-			if (gameObject != null)
+			GameObject lightsGroup = GameObject.Find("StreetLightsGroup" + (i + 1));
+			if (lightsGroup != null)
 			{
-				int childCount = gameObject.transform.childCount;
+				int childCount = lightsGroup.transform.childCount;
 				for (int j = 0; j < childCount; j++)
 				{
-					Transform child = gameObject.transform.GetChild(j);
+					Transform child = lightsGroup.transform.GetChild(j);
 					// Each light is assumed to have at least one child. The first child is moved
 					// up to the group so the lights and their blobs can be batched into separate
 					// roots.
-					Transform child2 = child.GetChild(0);
-					child2.parent = child.parent;
-					list.Add(child.gameObject);
-					list2.Add(child2.gameObject);
+					Transform blob = child.GetChild(0);
+					blob.parent = child.parent;
+					streetLights.Add(child.gameObject);
+					lightBlobs.Add(blob.gameObject);
 				}
 			}
 		}
-		if (list.Count != 0)
+		if (streetLights.Count != 0)
 		{
-			StaticBatchingUtility.Combine(list.ToArray(), new GameObject("StreetLightsParent"));
-			StaticBatchingUtility.Combine(list2.ToArray(), new GameObject("StreetLightBlobsParent"));
+			StaticBatchingUtility.Combine(streetLights.ToArray(), new GameObject("StreetLightsParent"));
+			StaticBatchingUtility.Combine(lightBlobs.ToArray(), new GameObject("StreetLightBlobsParent"));
 		}
 	}
 
 	private void InitializeController()
 	{
-		AxisCarController component = this.GO.GetComponent<AxisCarController>();
+		AxisCarController axisCarController = this.GO.GetComponent<AxisCarController>();
 		MobileCarController mobileCarController = this.GO.GetComponent<MobileCarController>();
 		// On Android, an existing MobileCarController is not assigned to CurrentController. Only a
 		// newly added one is assigned, so CurrentController stays null if the prefab already
@@ -196,11 +196,11 @@ public class CarDragControllerClass
 			{
 				this.CurrentController = this.GO.AddComponent<MobileCarController>();
 			}
-			component.enabled = false;
+			axisCarController.enabled = false;
 		}
 		else
 		{
-			this.CurrentController = component;
+			this.CurrentController = axisCarController;
 		}
 		this.CurrentController.ABS = true;
 		this.CurrentController.ESP = true;
@@ -212,21 +212,21 @@ public class CarDragControllerClass
 		RaceData raceData = RaceController.CalculatedRaceData;
 		// Peak-power RPM grows by 500 for each power level. For example, level 2 gives 6500, with
 		// maxRPM 7000.
-		float num = (float)(5500 + raceData.PowerLevel * 500);
+		float peakPowerRPM = 5500 + raceData.PowerLevel * 500;
 		if (this.RivalCarBool)
 		{
 			this.CalculatedGripFactor = 1f;
 			this.DrivetrainControl.maxPower = raceData.RivalCarPower;
 			// Index 4 of the upgrade levels scales the rival's nitro. For example, level 2 adds
 			// 0.15 to powerMultiplier while nitro is active.
-			this.N2OPowerMultiply = (float)raceData.RivalUpgradesLevels[4] * 0.075f;
+			this.N2OPowerMultiply = raceData.RivalUpgradesLevels[4] * 0.075f;
 		}
 		else
 		{
 			// Index 5 raises grip by 0.1 per level and index 4 lowers it by 0.03 per level. For
 			// example, levels 3 and 2 give 1 + 0.3 - 0.06 = 1.24.
-			this.CalculatedGripFactor = 1f + (float)this.CarInformation.UpgradesLevels[5] * 0.1f - (float)this.CarInformation.UpgradesLevels[4] * 0.03f;
-			this.DrivetrainControl.maxPower = this.CarInformation.WithUpgradeParameters[0] + this.CarInformation.WithUpgradeParameters[0] * (float)this.CarInformation.UpgradesLevels[4] * 0.04f;
+			this.CalculatedGripFactor = 1f + this.CarInformation.UpgradesLevels[5] * 0.1f - this.CarInformation.UpgradesLevels[4] * 0.03f;
+			this.DrivetrainControl.maxPower = this.CarInformation.WithUpgradeParameters[0] + this.CarInformation.WithUpgradeParameters[0] * this.CarInformation.UpgradesLevels[4] * 0.04f;
 			this.N2OPowerMultiply = this.CarInformation.WithUpgradeParameters[3] - 1f;
 		}
 		// The starting z offset sinks further below -0.7 as power rises. For example, maxPower 300
@@ -235,8 +235,8 @@ public class CarDragControllerClass
 		Debug.Log(this.StartZLocalMax);
 		// The arrays hold the reverse gear, then neutral, then the forward gears. Car gear counts
 		// other than 5 or 6 keep the prefab ratios.
-		int i = this.GearCounts + 1;
-		if (i == 5)
+		int gearsCount = this.GearCounts + 1;
+		if (gearsCount == 5)
 		{
 			this.DrivetrainControl.gearRatios = new float[]
 			{
@@ -250,7 +250,7 @@ public class CarDragControllerClass
 			};
 			this.DrivetrainControl.finalDriveRatio = 5.5f;
 		}
-		else if (i == 6)
+		else if (gearsCount == 6)
 		{
 			this.DrivetrainControl.gearRatios = new float[]
 			{
@@ -265,9 +265,9 @@ public class CarDragControllerClass
 			};
 			this.DrivetrainControl.finalDriveRatio = 5f;
 		}
-		this.DrivetrainControl.maxRPM = num + 500f;
-		this.DrivetrainControl.maxPowerRPM = num;
-		this.DrivetrainControl.engineInertiaMin = 0.19f + (float)(raceData.PowerLevel - 1) * 0.07f;
+		this.DrivetrainControl.maxRPM = peakPowerRPM + 500f;
+		this.DrivetrainControl.maxPowerRPM = peakPowerRPM;
+		this.DrivetrainControl.engineInertiaMin = 0.19f + (raceData.PowerLevel - 1) * 0.07f;
 		this.DrivetrainControl.shiftDownRPM = 3000f;
 		this.DrivetrainControl.shiftSpeed = 0.05f;
 		// maxRPM must stay above shiftDownRPM (3000). The formula guarantees this for any power
@@ -277,11 +277,11 @@ public class CarDragControllerClass
 
 	private void SetupPedals()
 	{
-		GameObject gameObject = new GameObject("PedalGasGO");
-		gameObject.transform.position = new Vector3(0f, 0f, 1f);
-		gameObject.transform.localScale = new Vector3(0f, 0f, 0f);
-		this.PedalGasGUITexture = gameObject.AddComponent<GUITexture>();
-		this.PedalGasGUITexture.pixelInset = new Rect(15f, 60f, 0.1f * (float)Screen.width, 0.2f * (float)Screen.width);
+		GameObject pedalGasGO = new GameObject("PedalGasGO");
+		pedalGasGO.transform.position = new Vector3(0f, 0f, 1f);
+		pedalGasGO.transform.localScale = new Vector3(0f, 0f, 0f);
+		this.PedalGasGUITexture = pedalGasGO.AddComponent<GUITexture>();
+		this.PedalGasGUITexture.pixelInset = new Rect(15f, 60f, 0.1f * Screen.width, 0.2f * Screen.width);
 		this.PedalGasGUITexture.texture = (Texture)Resources.Load("pedal_gas", typeof(Texture));
 		this.PedalGasGUITexture.color = new Color(0.2f, 0.2f, 0.2f, 0.3f);
 		this.PedalGasRect = this.PedalGasGUITexture.pixelInset;
@@ -289,9 +289,8 @@ public class CarDragControllerClass
 
 	private void SetupSkidmarks()
 	{
-		Skidmarks component = ((GameObject)Resources.Load("SkidMarks", typeof(GameObject))).GetComponent<Skidmarks>();
-		Skidmarks skidmarks = (Skidmarks)UnityEngine.Object.Instantiate(component, Vector3.zero, Quaternion.identity);
-		this.DynamicsControl.skidmarks = skidmarks;
+		Skidmarks skidmarksPrefab = ((GameObject)Resources.Load("SkidMarks", typeof(GameObject))).GetComponent<Skidmarks>();
+		this.DynamicsControl.skidmarks = (Skidmarks)UnityEngine.Object.Instantiate(skidmarksPrefab, Vector3.zero, Quaternion.identity);
 	}
 
 	private void DestructSkidmarks()
@@ -367,10 +366,10 @@ public class CarDragControllerClass
 
 	private void CreateCamera(string _name, Vector3 _position, Vector3 _rotation)
 	{
-		GameObject gameObject = new GameObject("Main_Camera_" + _name);
-		gameObject.transform.parent = this.TF;
-		gameObject.transform.localPosition = _position;
-		gameObject.transform.localEulerAngles = _rotation;
+		GameObject cameraPositionGO = new GameObject("Main_Camera_" + _name);
+		cameraPositionGO.transform.parent = this.TF;
+		cameraPositionGO.transform.localPosition = _position;
+		cameraPositionGO.transform.localEulerAngles = _rotation;
 	}
 
 	private void IntervalUpdate()
@@ -402,19 +401,19 @@ public class CarDragControllerClass
 		}
 		// The rival flare fades with the gap. At 0 m it is 0.6 and at 20 m it is 0.3. From 30 m on
 		// it is clamped to 0.15.
-		float num = 0.6f * (1f - Mathf.Abs(this.SeparationDistance) / 40f);
-		if (num <= 0.15f)
+		float flareAlpha = 0.6f * (1f - Mathf.Abs(this.SeparationDistance) / 40f);
+		if (flareAlpha <= 0.15f)
 		{
-			num = 0.15f;
+			flareAlpha = 0.15f;
 		}
-		CarDragControllerClass.RivalFlareAlpha = num;
+		CarDragControllerClass.RivalFlareAlpha = flareAlpha;
 	}
 
 	public void N2OActivate(bool _activate)
 	{
 		// Deactivating subtracts the same amount and then zeroes the multiplier, so nitro can fire
 		// only once per race.
-		this.DrivetrainControl.powerMultiplier += this.N2OPowerMultiply * (float)((!_activate) ? -1 : 1);
+		this.DrivetrainControl.powerMultiplier += this.N2OPowerMultiply * ((!_activate) ? -1 : 1);
 		this.CarInformation.EnableNitro(_activate);
 		if (_activate)
 		{
@@ -546,8 +545,8 @@ public class CarDragControllerClass
 			{
 				// Nitro lasts 3 s, and the button fades linearly from full to empty over that
 				// time.
-				float num = this.N2OTime / 3f;
-				RaceController.ChangeN2OButtonAlpha((num < 0f) ? 0f : num);
+				float buttonAlpha = this.N2OTime / 3f;
+				RaceController.ChangeN2OButtonAlpha((buttonAlpha < 0f) ? 0f : buttonAlpha);
 			}
 			if (this.N2OTime <= 0f)
 			{
@@ -573,7 +572,7 @@ public class CarDragControllerClass
 		this.CurrentRPM = Mathf.Round(this.DrivetrainControl.rpm);
 		if (!this.RivalCarBool)
 		{
-			float num2 = this.CurrentSpeed / 300f;
+			float blurAmount = this.CurrentSpeed / 300f;
 			if (this.CurrentSpeed < 100f)
 			{
 				CarDragControllerClass.BlurControl.enabled = false;
@@ -581,11 +580,11 @@ public class CarDragControllerClass
 			else if (!CarDragControllerClass.FinishCamera)
 			{
 				CarDragControllerClass.BlurControl.enabled = true;
-				if (num2 > 0.9f)
+				if (blurAmount > 0.9f)
 				{
-					num2 = 0.9f;
+					blurAmount = 0.9f;
 				}
-				CarDragControllerClass.BlurControl.blurAmount = num2;
+				CarDragControllerClass.BlurControl.blurAmount = blurAmount;
 			}
 		}
 		// The rival's nitro fires once the race has started, its randomized time has passed, nitro
@@ -599,11 +598,11 @@ public class CarDragControllerClass
 			this.MaximumSpeed = this.CurrentSpeed;
 		}
 		this.CoveredDistance = this.TF.position.z - this.StartPositionZ;
-		this.SeparationDistance = (float)Math.Round((double)(this.TF.position.z - this.RivalTF.position.z), 1);
-		float num3 = this.CoveredDistance - this.TotalDistance;
+		this.SeparationDistance = (float)Math.Round(this.TF.position.z - this.RivalTF.position.z, 1);
+		float distancePastFinish = this.CoveredDistance - this.TotalDistance;
 		// The finish camera takes over 30 m before the line. The finish itself counts only after
 		// the car actually passes it.
-		if (num3 >= -30f)
+		if (distancePastFinish >= -30f)
 		{
 			if (!this.RivalCarBool && CarDragControllerClass.CarCamerasComponent.enabled)
 			{
@@ -616,7 +615,7 @@ public class CarDragControllerClass
 				CarDragControllerClass.CurrentCamera.transform.rotation = CarDragControllerClass.FinishCameraPositionGO.transform.rotation;
 				CarDragControllerClass.BlurControl.enabled = false;
 			}
-			if (CarDragControllerClass.RaceStartBool && num3 > 0f && !this.RaceEndBool)
+			if (CarDragControllerClass.RaceStartBool && distancePastFinish > 0f && !this.RaceEndBool)
 			{
 				this.CurrentController.autoThrottle = false;
 				this.CurrentController.autoBrake = true;
@@ -636,20 +635,20 @@ public class CarDragControllerClass
 		}
 		if (this.RivalCarBool)
 		{
-			int num4 = this.DrivetrainControl.gear - 2;
-			int num5 = 500;
-			if (num4 >= 0 && num4 < this.GearCounts)
+			int gearIndex = this.DrivetrainControl.gear - 2;
+			int shiftRPMMargin = 500;
+			if (gearIndex >= 0 && gearIndex < this.GearCounts)
 			{
-				num5 = this.RivalNecessaryRPM[num4];
+				shiftRPMMargin = this.RivalNecessaryRPM[gearIndex];
 			}
 			// The rival upshifts once RPM is within its per-gear margin of the maximum. There is a
 			// 1 s wait after the start and a 1 s gap between shifts.
-			if (this.SwitchTime <= 0f && CarDragControllerClass.RaceStartTime != 0f && CarDragControllerClass.RaceTime > CarDragControllerClass.SWITCH_TIME_DELAY && this.MaximumRPM - this.CurrentRPM <= (float)num5)
+			if (this.SwitchTime <= 0f && CarDragControllerClass.RaceStartTime != 0f && CarDragControllerClass.RaceTime > CarDragControllerClass.SWITCH_TIME_DELAY && this.MaximumRPM - this.CurrentRPM <= shiftRPMMargin)
 			{
 				this.SwitchGearUser(GearStateE.Good);
 				this.CurrentController.gearUp = true;
 				this.SwitchTime = CarDragControllerClass.SWITCH_TIME_DELAY;
-				this.ZLocalPosition = 1f;
+				this.ZLocalPosition = CarDragControllerClass.ShiftZLocalMax;
 				this.AfterShiftZOffset = true;
 			}
 		}
@@ -660,7 +659,7 @@ public class CarDragControllerClass
 			{
 				// After a shift, the z offset falls linearly from 1 to 0 over RecoveryZTimeMax
 				// (0.2 s).
-				this.ZLocalPosition = 1f - 1f * (this.RecoveryZTime / this.RecoveryZTimeMax);
+				this.ZLocalPosition = CarDragControllerClass.ShiftZLocalMax - CarDragControllerClass.ShiftZLocalMax * (this.RecoveryZTime / this.RecoveryZTimeMax);
 			}
 			else if (this.AfterStartZOffset)
 			{
@@ -678,15 +677,14 @@ public class CarDragControllerClass
 			this.DynamicsControl.zlocalPosition = this.ZLocalPosition;
 			this.DynamicsControl.UpdateCarParameters();
 		}
-		SpeedIntervalInfoStruct[] speedIntervals = this.SpeedIntervals;
 		for (int i = 0; i < 2; i++)
 		{
-			SpeedIntervalInfoStruct speedIntervalInfoStruct = speedIntervals[i];
+			SpeedIntervalInfoStruct speedIntervalInfoStruct = this.SpeedIntervals[i];
 			if (speedIntervalInfoStruct.Time == 0f)
 			{
 				// The speed is in km/h. Multiplying by 0.62 gives mph, which is compared with the
 				// 60 and 100 thresholds.
-				if (this.CurrentSpeed * CarDragControllerClass.METER_TO_MILE >= CarDragControllerClass.IntervalSpeedMH[i])
+				if (this.CurrentSpeed * CarDragControllerClass.KMH_TO_MPH >= CarDragControllerClass.IntervalSpeedMH[i])
 				{
 					speedIntervalInfoStruct.Time = CarDragControllerClass.RaceTime;
 					speedIntervalInfoStruct.Distance = this.CoveredDistance;
@@ -696,10 +694,9 @@ public class CarDragControllerClass
 				break;
 			}
 		}
-		DistanceIntervalInfoStruct[] distanceIntervals = this.DistanceIntervals;
 		for (int j = 0; j < 7; j++)
 		{
-			DistanceIntervalInfoStruct distanceIntervalInfoStruct = distanceIntervals[j];
+			DistanceIntervalInfoStruct distanceIntervalInfoStruct = this.DistanceIntervals[j];
 			if (distanceIntervalInfoStruct.Time == 0f)
 			{
 				if (this.CoveredDistance >= ((j != CarDragControllerClass.LastDistanceInterval) ? CarDragControllerClass.IntervalDistanceMeter[j] : this.TotalDistance))
@@ -729,11 +726,11 @@ public class CarDragControllerClass
 			// no later shift.
 			if (gear >= 2 && gear - 2 < this.GearsIntervals.Length)
 			{
-				int num = gear - 2;
-				this.GearsIntervals[num].Time = CarDragControllerClass.RaceTime;
-				this.GearsIntervals[num].Speed = this.CurrentSpeed;
-				this.GearsIntervals[num].RPM = this.CurrentRPM;
-				this.GearsIntervals[num].State = _state;
+				int gearIndex = gear - 2;
+				this.GearsIntervals[gearIndex].Time = CarDragControllerClass.RaceTime;
+				this.GearsIntervals[gearIndex].Speed = this.CurrentSpeed;
+				this.GearsIntervals[gearIndex].RPM = this.CurrentRPM;
+				this.GearsIntervals[gearIndex].State = _state;
 				if (_state == GearStateE.Perfect)
 				{
 					// A perfect shift adds power permanently for the rest of the race.
@@ -823,7 +820,7 @@ public class CarDragControllerClass
 
 	public const float ShiftZLocalMax = 1f;
 
-	private static readonly float METER_TO_MILE = 0.62f;
+	private static readonly float KMH_TO_MPH = 0.62f;
 
 	private static readonly float METER_TO_FOOT = 3.33f;
 

@@ -83,11 +83,10 @@ public class TachometerController
 				_led_go.transform.localScale = new Vector3 (0f, 0f, 0f); 
 				LEDGUITexture = _led_go.AddComponent<GUITexture> ();
 				//	Build LED light
-				Vector3 _renderer_max = _max_carmera_pos;
 				if (ScreenValues.SmallResolution) {
-						LEDGUITexture.pixelInset = new Rect (TachometerRect.xMin - 75f, _renderer_max.y - 110f, 50f, 50f);
+						LEDGUITexture.pixelInset = new Rect (TachometerRect.xMin - 75f, _max_carmera_pos.y - 110f, 50f, 50f);
 				} else {
-						LEDGUITexture.pixelInset = new Rect (TachometerRect.xMin - 100f, _renderer_max.y - 133f, 50f, 50f);
+						LEDGUITexture.pixelInset = new Rect (TachometerRect.xMin - 100f, _max_carmera_pos.y - 133f, 50f, 50f);
 				}
 				LEDGUITexture.enabled = false;
 				// Load arrow textures
@@ -199,23 +198,23 @@ public class TachometerController
 						bool _down = false;
 						// Only the first zone that contains the press is handled.
 						if (Input.GetMouseButtonDown (0) || _keyboard_input_up || _keyboard_input_down) {
-								for (int _tmp = 0; _tmp < 2; _tmp++) {
-										if (TachometerButtons [_tmp].Contains (Input.mousePosition) || _keyboard_input_up || _keyboard_input_down) {
+								for (int _zone = 0; _zone < 2; _zone++) {
+										if (TachometerButtons [_zone].Contains (Input.mousePosition) || _keyboard_input_up || _keyboard_input_down) {
 												if (_keyboard_input_up) {
-														_tmp = 0;
+														_zone = 0;
 												} else if (_keyboard_input_down) {
-														_tmp = 1;
+														_zone = 1;
 												}
 												// Up shifts are blocked in the last gear; down
 												// shifts are blocked at gear 1 and after a down
 												// shift until an up shift clears DownShift.
-												if ((_tmp == 0 && !LastGear) || (_tmp == 1 && !NeutralGear && !DownShift)) {
-														SwitchGear (_tmp);
-														TachometerPlane.transform.localEulerAngles = TachometersTilts [_tmp];
-														CurrentPush = _tmp;
-														DownShift = _tmp == 1 ? true : false;
-														if (_tmp == 0) {
-																DragController.ZLocalPosition = 1f;
+												if ((_zone == 0 && !LastGear) || (_zone == 1 && !NeutralGear && !DownShift)) {
+														SwitchGear (_zone);
+														TachometerPlane.transform.localEulerAngles = TachometersTilts [_zone];
+														CurrentPush = _zone;
+														DownShift = _zone == 1 ? true : false;
+														if (_zone == 0) {
+																DragController.ZLocalPosition = CarDragControllerClass.ShiftZLocalMax;
 																DragController.AfterShiftZOffset = true;
 														}
 												}

@@ -6,7 +6,7 @@ using UnityEngine;
 public class TrafficLightController
 {
 		// 0 - Switch time
-		private float SwitchTime = 2f;
+		private float SwitchTime = SWITCH_TIME;
 		// 0 - Switch time length
 		private const float SWITCH_TIME = 2f;
 		// 0 - Switch count
