@@ -59,7 +59,6 @@ internal class AfterRaceMenu : Menu
             // Past the last tile the last one repeats: number 7 is difficulty 2 at distance level
             // 1.
             if (number > 7) { number = 7; }
-            RaceDifficultyTypeE diff = RaceInfo.Difficulty;
             RaceData raceData = StaticRaceController.CalculateNextRaceInfo(mode, distanceLevel[number], level, (RaceDifficultyTypeE)diffLevel[number]);
             StaticRaceController.BeforeRaceData = new BeforeRaceInfoStruct() { 
                 Index = raceData.Index, 

@@ -308,15 +308,15 @@ public class RaceController : MonoBehaviour
 
 		#region кнопки паузы и смены камеры (слева)
 		string[] TexturesNameArray = {"pause", "change_camera"};
-		string[] GOneArray = {"PauseButton", "ChangeCameraButton"};
+		string[] ButtonsNameArray = {"PauseButton", "ChangeCameraButton"};
 
 		for(int i=0; i<2; i++)
 		{
-			GameObject _gameObject = new GameObject(GOneArray[i]);
-			_gameObject.transform.position = new Vector3(0f, 0f, 1f);
-			_gameObject.transform.localScale = new Vector3(0f, 0f, 0f);
+			GameObject _buttonGO = new GameObject(ButtonsNameArray[i]);
+			_buttonGO.transform.position = new Vector3(0f, 0f, 1f);
+			_buttonGO.transform.localScale = new Vector3(0f, 0f, 0f);
 
-			ButtonsGUITextures[i] = _gameObject.AddComponent<GUITexture>();
+			ButtonsGUITextures[i] = _buttonGO.AddComponent<GUITexture>();
 			// The buttons are 64 px wide but spaced 55 px apart, so they overlap by 9 px. X values
 			// are 15 and 70, and each button sits 64 px below the top edge.
 			ButtonsGUITextures[i].pixelInset = new Rect(15 + 55 * i, Screen.height - 64, 64, 64);
@@ -444,29 +444,29 @@ public class RaceController : MonoBehaviour
 
 	#region результат заезда (появление)
 
-	public static void HideAllRaceGUIElements(bool a)
+	public static void HideAllRaceGUIElements(bool _show)
 	{
 		// The tutorials and the N2O and gas textures may not exist yet, so they are checked for
 		// null. The two corner buttons always exist after Start.
 		if(CarDragControllerClass.GasTutorial != null)
-			CarDragControllerClass.GasTutorial.ShowRect(a);
+			CarDragControllerClass.GasTutorial.ShowRect(_show);
 		if(CarDragControllerClass.ShiftTutorial != null)
-			CarDragControllerClass.ShiftTutorial.ShowRect(a);
+			CarDragControllerClass.ShiftTutorial.ShowRect(_show);
 
-		TachometerController.HideTachometer(a);
-		CarDragControllerClass.ShowGUIInformationState = a;
+		TachometerController.HideTachometer(_show);
+		CarDragControllerClass.ShowGUIInformationState = _show;
 
 		if(N2OButtonGUITexture != null)
-			N2OButtonGUITexture.enabled = a;
+			N2OButtonGUITexture.enabled = _show;
 
 		if(CarControllers[0].PedalGasGUITexture != null)
-			CarControllers[0].PedalGasGUITexture.enabled = a;
+			CarControllers[0].PedalGasGUITexture.enabled = _show;
 
 		if(CarControllers[0].TachometerControl.LEDGUITexture != null)
-			CarControllers[0].TachometerControl.LEDGUITexture.enabled = a;
+			CarControllers[0].TachometerControl.LEDGUITexture.enabled = _show;
 
-		ButtonsGUITextures[0].enabled = a;
-		ButtonsGUITextures[1].enabled = a;
+		ButtonsGUITextures[0].enabled = _show;
+		ButtonsGUITextures[1].enabled = _show;
 	}
 	
 	public void AfterRaceResultsWindow()
@@ -534,10 +534,9 @@ public class RaceController : MonoBehaviour
 		}
 
 		//вероятность получить некоторое количество денег в случае выигрыша
-		RaceData _CalcRaceData = CalculatedRaceData;
 		int _PowerLevel = (CalculatedRaceData.PowerLevel - 1);
 
-		float _PrizeCost = (Winner ? _CalcRaceData.PrizeCost : 0f);
+		float _PrizeCost = (Winner ? CalculatedRaceData.PrizeCost : 0f);
 		float _MinPrizeTimeCost = (Winner ? (_FinishSeparationTime * (0.5f + 0.25f * _PowerLevel)) : 0f);
 		float _GearsPrizeCost = GearsCountGood * (0.05f + 0.025f * _PowerLevel);
 		float _GearsPerfectPrizeCost = GearsCountPerfect * (0.10f + 0.05f * _PowerLevel);
@@ -602,7 +601,7 @@ public class RaceController : MonoBehaviour
 		string Captions = "\n0";
 
 		string[] MValues = {Dict["Your"] + "\n", Dict["Rival"] + "\n"};
-		float[] Temp = CarDragControllerClass.IntervalDistanceMeter;
+		float[] CheckpointDistances = CarDragControllerClass.IntervalDistanceMeter;
 
 		for(int n=0; n<2; n++)	//по каждой из оценок
 		{
@@ -611,7 +610,7 @@ public class RaceController : MonoBehaviour
 			{
 				//если нет рассчитанной оценки - не обрабатываем его
 				if(n==0 && CarControllers[0].DistanceIntervals[i].Time!=0 && CarControllers[1].DistanceIntervals[i].Time!=0)
-					Captions += ReturnFormat.Distance(Temp[i], 0, FormatPostfixTypeE.Text) + "\n";
+					Captions += ReturnFormat.Distance(CheckpointDistances[i], 0, FormatPostfixTypeE.Text) + "\n";
 
 				if(CarControllers[0].DistanceIntervals[i].Time!=0 && CarControllers[1].DistanceIntervals[i].Time!=0)
 					MValues[n] += ReturnFormat.Speed(DistancesIntervals[i].Speed, FormatPostfixTypeE.Text) + "|" + ReturnFormat.Time(DistancesIntervals[i].Time, FormatPostfixTypeE.Text) + "\n";
@@ -714,17 +713,17 @@ public class RaceController : MonoBehaviour
 
 	public static void CameraPerfomance(bool _all)
 	{
-		int a = CarCamerasComponent.gindex;
+		int _cameraIndex = CarCamerasComponent.gindex;
 
 		#region отключаем колеса, в зависимости от камер (0..5 - игровые камеры)
 
 		// Passing true forces index 6, which falls into the default branch and uses the all-true
 		// arrays for both cars.
-		if(_all) a = 6;
+		if(_all) _cameraIndex = 6;
 
 		//финиширование
 
-		if(a == 0)	//камера финиша правая'
+		if(_cameraIndex == 0)	//камера финиша правая'
 		{
 			CarControllers[0].CarInformation.HideWheels(new bool[] {true, false, true, false});
 			CarControllers[0].CarInformation.HideBrakes(new bool[] {true, false, true, false});
@@ -735,7 +734,7 @@ public class RaceController : MonoBehaviour
 			CarControllers[0].CarInformation.VisibleFrontElems(false);
 			CarControllers[1].CarInformation.VisibleFrontElems(false);
 		}
-		else if(a == 1)	//камера финиша левая
+		else if(_cameraIndex == 1)	//камера финиша левая
 		{
 			CarControllers[0].CarInformation.HideWheels(new bool[] {false, false, false, false});
 			CarControllers[0].CarInformation.HideBrakes(new bool[] {false, false, false, false});
@@ -746,7 +745,7 @@ public class RaceController : MonoBehaviour
 			CarControllers[0].CarInformation.VisibleFrontElems(false);
 			CarControllers[1].CarInformation.VisibleFrontElems(false);
 		}
-		else if(a == 2)	//камера финиша
+		else if(_cameraIndex == 2)	//камера финиша
 		{
 			CarControllers[0].CarInformation.HideWheels(new bool[] {false, false, false, false});
 			CarControllers[0].CarInformation.HideBrakes(new bool[] {false, false, false, false});
@@ -760,7 +759,7 @@ public class RaceController : MonoBehaviour
 
 		//обычные камеры
 
-		else if(a == 3)	//камера игрока
+		else if(_cameraIndex == 3)	//камера игрока
 		{
 			CarControllers[0].CarInformation.HideWheels(new bool[] {false, false, true, true});
 			CarControllers[0].CarInformation.HideBrakes(new bool[] {false, false, false, false});
@@ -771,7 +770,7 @@ public class RaceController : MonoBehaviour
 			CarControllers[0].CarInformation.VisibleFrontElems(false);
 			CarControllers[1].CarInformation.VisibleFrontElems(false);
 		}
-		else if(a == 4)	//камера соперника
+		else if(_cameraIndex == 4)	//камера соперника
 		{
 			CarControllers[0].CarInformation.HideWheels(new bool[] {true, false, true, false});
 			CarControllers[0].CarInformation.HideBrakes(new bool[] {true, false, true, false});
@@ -782,7 +781,7 @@ public class RaceController : MonoBehaviour
 			CarControllers[0].CarInformation.VisibleFrontElems(true);
 			CarControllers[1].CarInformation.VisibleFrontElems(true);
 		}
-		else if(a == 5)	//камера за рулем соперника
+		else if(_cameraIndex == 5)	//камера за рулем соперника
 		{
 			CarControllers[0].CarInformation.HideWheels(new bool[] {false, false, false, false});
 			CarControllers[0].CarInformation.HideBrakes(new bool[] {false, false, false, false});

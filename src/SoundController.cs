@@ -54,35 +54,35 @@ public class SoundController: MonoBehaviour
     /// <returns>Created AudioSource.</returns>
     AudioSource CreateAudioSource(AudioClip clip, bool loop, bool playImmediately, Vector3 position )
 	    {
-		    GameObject gameObject = new GameObject("audio");	
-		    gameObject.transform.parent         = this.transform;
-		    gameObject.transform.localPosition  = position;
-		    gameObject.transform.localRotation  = Quaternion.identity;
-		    gameObject.AddComponent(typeof(AudioSource));
-		    gameObject.audio.clip               = clip;
-		    gameObject.audio.playOnAwake        = false;
+		    GameObject audioGO = new GameObject("audio");	
+		    audioGO.transform.parent         = this.transform;
+		    audioGO.transform.localPosition  = position;
+		    audioGO.transform.localRotation  = Quaternion.identity;
+		    audioGO.AddComponent(typeof(AudioSource));
+		    audioGO.audio.clip               = clip;
+		    audioGO.audio.playOnAwake        = false;
 		    if (loop) 
 		    {	
 			    // Looped sources start silent, and Update sets the volume every frame from revs
 			    // and throttle.
-			    gameObject.audio.volume = 0;
-			    gameObject.audio.loop   = true;
+			    audioGO.audio.volume = 0;
+			    audioGO.audio.loop   = true;
 		    } 
 		    else 
 		    {
-			    gameObject.audio.loop = false;
+			    audioGO.audio.loop = false;
 		    }
 
 		    if(playImmediately) 
 		    {
-			    gameObject.audio.Play();
+			    audioGO.audio.Play();
 		    }
 		    
 		    // Doppler is off so pitch follows only revs and car Id, not speed relative to the
 		    // listener.
-		    gameObject.audio.dopplerLevel = 0f;
+		    audioGO.audio.dopplerLevel = 0f;
 		    
-		    return gameObject.audio;
+		    return audioGO.audio;
 	  }
     /// <summary>
     /// Inits the sound.

@@ -106,37 +106,37 @@ public static class StaticRaceController
                 // at the entry for level index 5.
                 int pw = k;
                 if (pw > 0) pw--;
-                int min_idx = PowerLevels[(pw <= 5 ? pw * 2 : 10)];
+                int min_level_power = PowerLevels[(pw <= 5 ? pw * 2 : 10)];
 
                 for (int i = 0; i < NpcCarsLength; ++i)
-                { int car_power = NpcCarsData[i].Power; if (car_power >= min_idx && car_power <= max_level_power) randomarr.Add(i); }
+                { int car_power = NpcCarsData[i].Power; if (car_power >= min_level_power && car_power <= max_level_power) randomarr.Add(i); }
                 // Range over ints excludes the upper bound, so any of the matching cars is picked;
                 // an empty match list throws here.
-                int teh = 0; teh = randomarr[UnityEngine.Random.Range(0, randomarr.Count)]; RivalCarId = teh;
+                RivalCarId = randomarr[UnityEngine.Random.Range(0, randomarr.Count)];
             }
             else
             {
                 RivalCarId = _necessary_car_id;
             }
 
-            int rand_size = 0;
+            int power_plus = 0;
             float max_power_delta = (max_level_power - medium_level_power);
             if (_difficulty == RaceDifficultyTypeE.Low)
             {
-                rand_size = Convert.ToInt32(max_power_delta / 6.0f);
+                power_plus = Convert.ToInt32(max_power_delta / 6.0f);
             }
             else if (_difficulty == RaceDifficultyTypeE.Medium)
             {
-                rand_size = Convert.ToInt32(max_power_delta / 2.0f);
+                power_plus = Convert.ToInt32(max_power_delta / 2.0f);
                 RivalUpgradesLevels = new int[6] { 0, 0, 0, 2, 1, 2 };
             }
             else if (_difficulty == RaceDifficultyTypeE.Hard)
             {
-                rand_size = Convert.ToInt32(max_power_delta / 1.2f);
+                power_plus = Convert.ToInt32(max_power_delta / 1.2f);
                 RivalUpgradesLevels = new int[6] { 0, 0, 0, 4, 2, 4 };
             }
 
-            RivalCarPower = medium_level_power + rand_size;
+            RivalCarPower = medium_level_power + power_plus;
 
             // In quick mode _index picks the distance directly, so it must be a valid
             // RaceDistanceTypeE value.

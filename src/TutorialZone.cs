@@ -44,7 +44,7 @@ public class TutorialZone
 				}
 				// The font scales with screen width: 800 px gives 16, and 1280 px gives a factor
 				// of 0.6, so round(1.2 * 16) = 19. Small resolutions always use 10.
-				float _factor = ((float)Screen.width / 800f - 1f);
+				float _factor = (Screen.width / 800f - 1f);
 				int _font_size = System.Convert.ToInt32 (Mathf.Round ((1f + _factor / 3f) * 16f));
 				if (ScreenValues.SmallResolution) {
 						_font_size = 10;
@@ -61,13 +61,13 @@ public class TutorialZone
 				bool _to_left = (ArrowRect.x < 0);
 				if (_to_left) {
 						//	to left (for tachometer texture)
-						_arrow_width = ArrowRect.width * (float)Screen.width;
+						_arrow_width = ArrowRect.width * Screen.width;
 						_arrow_height = _arrow_width / ArrowRect.height;
 						_arrow_x = TouchArea.xMin + TouchArea.width * 1.1f;
 						_arrow_y = TouchArea.yMin - _arrow_height / 2f + TouchArea.height * ArrowRect.y;
 				} else {
 						//	to right 
-						_arrow_width = -ArrowRect.width * (float)Screen.width;
+						_arrow_width = -ArrowRect.width * Screen.width;
 						_arrow_height = -_arrow_width / ArrowRect.height;
 						_arrow_x = TouchArea.xMin - 50f;
 						_arrow_y = TouchArea.yMin + TouchArea.height * ArrowRect.y - _arrow_height / 2f;
