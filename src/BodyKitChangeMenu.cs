@@ -113,7 +113,7 @@ class BodyKitChangeMenu : Menu {
         new TextWindow(Dict[_s]).Build();
       }else {
         KitsList.HideList(false);
-        new TextWindow(Dict[_s], delegate (bool _a) {
+        new TextWindow(Dict[_s], delegate (bool _button) {
           CreateMenu.ChangeCameraPosition(0);
           StaticCarsController.ShowCarInfoRects(true);
           StaticCarsController.ShowCarFeatures(true);

@@ -7,7 +7,7 @@ public class CarDataBase
 	
 	public CarInfo[] CarsData;
 	
-	int _gi;
+	int AddedCount;
 	
 	/// <summary>
 	/// _count must be at least the number of Add calls below (28), or Add runs past the end of
@@ -60,17 +60,17 @@ public class CarDataBase
 		Add("Super GT", 1500, 135, 4.7f, 445, CarDriveE.Back, 6, 3);
 		Add("Ironclaw", 1770, 156, 3.8f, 480, CarDriveE.Back, 6, 2);
 		
-		Sort(_gi);
+		Sort(AddedCount);
 	}
 	
 	/// <summary>
-	/// Argument order here differs from the CarInfo constructor; _gi advances once per call and is
-	/// never reset.
+	/// Argument order here differs from the CarInfo constructor; AddedCount advances once per call
+	/// and is never reset.
 	/// </summary>
 	private void Add(string _model, int _weight, int _price, float _volume, int _power, CarDriveE _drive, int _gears_count, int _kits_count)
 	{
-		CarsData[_gi] = new CarInfo(_model, _drive, _power, _volume, _price, _weight, _gears_count, _kits_count);
-		_gi++;
+		CarsData[AddedCount] = new CarInfo(_model, _drive, _power, _volume, _price, _weight, _gears_count, _kits_count);
+		AddedCount++;
 	}
 	
 	/// <summary>

@@ -107,15 +107,15 @@ public static class Configuration
 			// 0 Russian, 1 English, 2 Ukrainian. Any other system language falls back to 1.
 			if(Application.systemLanguage == SystemLanguage.Russian)
 			{
-				Data.CurrentLanguage = 0;
+				Data.CurrentLanguage = (int)GameLanguageE.Russian;
 			}
 			else if(Application.systemLanguage == SystemLanguage.Ukrainian)
 			{
-				Data.CurrentLanguage = 2;
+				Data.CurrentLanguage = (int)GameLanguageE.Ukrainian;
 			}
 			else
 			{
-				Data.CurrentLanguage = 1;
+				Data.CurrentLanguage = (int)GameLanguageE.English;
 			}
 			// This must come before the "Welcome" lookup below, because LangDictionary is only
 			// filled here.
@@ -237,8 +237,8 @@ public static class Configuration
 	/// </summary>
 	public static void ShowRatingWindow()
 	{
-		new RatingWindow(delegate(bool _a) {
-			if (_a)
+		new RatingWindow(delegate(bool _yes) {
+			if (_yes)
 			{
 				Application.OpenURL("market://details?id=com.example.dragracing3d");
 				
@@ -385,8 +385,8 @@ public static class Configuration
 	/// </summary>
 	public static int GetModelIndex(string model)
 	{
-		int sum = (int)Data.CarsCount;
-		for (int i = 0; i < sum; i++)
+		int carsCount = Data.CarsCount;
+		for (int i = 0; i < carsCount; i++)
 		{
 			if (Data.Cars[i].IndexOf(model) != -1)
 			{
@@ -409,9 +409,9 @@ public static class Configuration
 	/// </summary>
 	public static int CheckKit(string _model)
 	{
-		int sum = (int)Data.CarsCount;
+		int carsCount = Data.CarsCount;
 		string[] tempcarsbodykits = Data.CarsBodyKits;
-		for (int i = 0; i < sum; i++)
+		for (int i = 0; i < carsCount; i++)
 		{
 			if (tempcarsbodykits[i] != null && tempcarsbodykits[i].Contains(_model))
 			{
@@ -431,8 +431,7 @@ public static class Configuration
 			tempdata = Data.CarsBodyKits[_index];
 		if (tempdata != string.Empty && tempdata != null)
 		{
-			string kit = tempdata.Split(':')[1];
-			return Convert.ToInt32(kit);
+			return Convert.ToInt32(tempdata.Split(':')[1]);
 		}
 		else
 			return 0;
@@ -443,7 +442,7 @@ public static class Configuration
 	/// </summary>
 	public static int BuyKit(int _kit, float _cost)
 	{
-		int sum = (int)Data.CarsCount;
+		int carsCount = Data.CarsCount;
 		int index = StaticCarsController.CurrentCarID;
 		string model = Configuration.CarsDB.CarsData[index].Model;
 		int kitIndex = CheckKit(model);
@@ -453,7 +452,7 @@ public static class Configuration
 		// the index stays -1.
 		if (kitIndex == -1)
 		{
-			for (int i = 0; i < sum; i++)
+			for (int i = 0; i < carsCount; i++)
 			{
 				if (Data.CarsBodyKits[i] == string.Empty || Data.CarsBodyKits[i] == null)
 				{
@@ -461,10 +460,9 @@ public static class Configuration
 					break;
 				}
 			}
-			Debug.Log("FindIndex " + kitIndex + " " + sum);
+			Debug.Log("FindIndex " + kitIndex + " " + carsCount);
 		}
-		int tempkit = GetKit(kitIndex);
-		if (tempkit != _kit)
+		if (GetKit(kitIndex) != _kit)
 		{
 			if (Configuration.SetMoney(-_cost))
 			{
@@ -566,10 +564,9 @@ public static class Configuration
 		{
 			for (int i = 0; i < 3; i++)
 			{
-				int index2 = n * 3 + i;
 				// The values are parsed with the current culture, the same culture that ToString
 				// used when they were saved.
-				result[n][i] = (float)Convert.ToDouble(codes[index2]);
+				result[n][i] = (float)Convert.ToDouble(codes[n * 3 + i]);
 			}
 			result[n].a = 1.0f;
 		}
@@ -592,7 +589,7 @@ public static class Configuration
 		}
 		// Prices are kept in whole dollars but money is in thousands. For example, a body paint of
 		// 500 becomes 0.5.
-		cost /= (float)1000;
+		cost /= 1000;
 		if (Configuration.SetMoney(-cost))
 		{
 			// The part enum value is used as the index into PaintsCount.
@@ -635,7 +632,7 @@ public static class Configuration
 				{
 					for (int i = 0; i < tempUpgradeLevels.Length; i++)
 					{
-						tempUpgradeLevels[i] = Convert.ToInt32(data[i].ToString());
+						tempUpgradeLevels[i] = Convert.ToInt32(data[i]);
 					}
 						StaticCarsController.UpgradesLevels = tempUpgradeLevels;
 					return true;
@@ -686,8 +683,8 @@ public static class Configuration
 	public static void UpdatePlayerCars()
 	{
 		int tottalCars = CarsDB.CarsData.Length;
-		int playerCars = (int)Data.CarsCount;
-		int index2 = 0;
+		int playerCars = Data.CarsCount;
+		int playerCarIndex = 0;
 		PlayerCars = new int[playerCars];
 		for (int i = 0; i < tottalCars; i++)
 		{
@@ -698,8 +695,8 @@ public static class Configuration
 				// substring match in GetModelIndex.
 				if (temp == Data.Cars[n].Split('!')[0])
 				{
-					PlayerCars[index2] = i;
-					index2++;
+					PlayerCars[playerCarIndex] = i;
+					playerCarIndex++;
 				}
 			}
 		}

@@ -61,9 +61,9 @@ public class FPSCounter : MonoBehaviour
 				LowFPS += Time.deltaTime;
 				if (LowFPS > 10 && Configuration.Mode != GameModeE.Race && Configuration.Data.NotFirstLaunch && Configuration.Data.GraphicsQualityLevel > 0)
 				{
-					new ConfirmationWindow(Configuration.LangDictionary["LowFPSAttention"], delegate(bool _a) {
+					new ConfirmationWindow(Configuration.LangDictionary["LowFPSAttention"], delegate(bool _yes) {
 					
-						if (_a)
+						if (_yes)
 						{
 							new SettingsMenu(2).Build();
 						}

@@ -102,7 +102,7 @@ public static class HistoryController
                 }
             }
             else if (fiType == typeof(SecInt)) fi.SetValue(Data, new SecInt(PlayerPrefs.GetInt(name), fi.Name.Length));
-            else if (fiType == typeof(int)) fi.SetValue(Data, (int)PlayerPrefs.GetInt(name));
+            else if (fiType == typeof(int)) fi.SetValue(Data, PlayerPrefs.GetInt(name));
             else if (fiType == typeof(long)) fi.SetValue(Data, Convert.ToInt64(PlayerPrefs.GetString(name, "0")));
             else if (fiType == typeof(SecFloat)) fi.SetValue(Data, new SecFloat(PlayerPrefs.GetFloat(name), fi.Name.Length));
             else if (fiType == typeof(float)) fi.SetValue(Data, PlayerPrefs.GetFloat(name));

@@ -88,22 +88,22 @@ public static class ReturnFormat
 	public static string Speed(float _speed, FormatPostfixTypeE _type)
 	{
 		int _curunit = Configuration.Data.CurrentUnit;
-		if(_curunit == 1) _speed *= KMH_TO_MPH;
+		if(_curunit == (int)UnitsE.MPH) _speed *= KMH_TO_MPH;
 
 		string MValue = _speed.ToString("F0", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
 
 		if(_type == FormatPostfixTypeE.Text)
 		{
-			string KPH = Configuration.LangStruct.SpeedUnitsShort[_curunit];
+			string unit = Configuration.LangStruct.SpeedUnitsShort[_curunit];
 			
-			MValue = MValue + " " + KPH;
+			MValue = MValue + " " + unit;
 		}
 		else if(_type == FormatPostfixTypeE.LCD)
 		{
-			string KPH = Configuration.LangStruct.SpeedUnitsLCD[_curunit];
+			string unit = Configuration.LangStruct.SpeedUnitsLCD[_curunit];
 			
 			// LCD speeds are padded to three digits with leading "0"s, so 85 becomes "085".
-			MValue = MValue.PadLeft(3, '0') + " " + KPH;
+			MValue = MValue.PadLeft(3, '0') + " " + unit;
 		}
 
 		return MValue;

@@ -55,11 +55,11 @@ public static class ScreenValues
         // inside that corner.
         UI_PanelRect = new Rect(-width, -height, width, height);
         UI_IconRect = new Rect(-(width-10), -(height-5), width*0.145f, height-6);
-        float width3 = W*0.22f;
-        if (width3 > 300) width3 = 300;
+        float guiRectsWidth = W*0.22f;
+        if (guiRectsWidth > 300) guiRectsWidth = 300;
         UI_GUI_Rects = new Rect[] {
-                            new Rect(W - width3, height - 77*(H/600f), width3, H*0.208f),
-                            new Rect(W - width3, height - 37*(H/600f), width3, H*0.208f)
+                            new Rect(W - guiRectsWidth, height - 77*(H/600f), guiRectsWidth, H*0.208f),
+                            new Rect(W - guiRectsWidth, height - 37*(H/600f), guiRectsWidth, H*0.208f)
                         };
         
         // Thirteen slots are filled below; indices 1 to 3 are three equal columns spaced 0.167*W
@@ -68,9 +68,9 @@ public static class ScreenValues
         CarInfoRects[0] = new Rect(W*0.1375f, 0, W*0.430f, H*0.100f);
         for (int i = 0; i < 3; i++) CarInfoRects[i+1] = new Rect(W*0.1415f + (i*W*0.167f), H*0.104f, W*0.14f, H*0.104f);
         
-        float width2 = W*0.256f;
-        if (width2 > 320) width2 = 320;
-        float posX = W - width2;
+        float rightColumnWidth = W*0.256f;
+        if (rightColumnWidth > 320) rightColumnWidth = 320;
+        float posX = W - rightColumnWidth;
         
         if (SmallResolution)
         {
@@ -81,12 +81,12 @@ public static class ScreenValues
         }
         else
         {
-            float posY3 = H*0.208f;
-            float posY4 = H*0.493f;
-            CarInfoRects[4] = new Rect(posX, posY3, W*0.375f, H);
-            CarInfoRects[5] = new Rect(posX, posY3+20, W*0.375f, H);
-            CarInfoRects[6] = new Rect(posX, H-posY4, W*0.375f, H);
-            CarInfoRects[7] = new Rect(posX, H-(posY4-20), W*0.375f, H);
+            float topY = H*0.208f;
+            float bottomOffset = H*0.493f;
+            CarInfoRects[4] = new Rect(posX, topY, W*0.375f, H);
+            CarInfoRects[5] = new Rect(posX, topY+20, W*0.375f, H);
+            CarInfoRects[6] = new Rect(posX, H-bottomOffset, W*0.375f, H);
+            CarInfoRects[7] = new Rect(posX, H-(bottomOffset-20), W*0.375f, H);
         }
         
         CarInfoRects[8] = new Rect(posX, H*0.145f, W*0.375f, H*0.104f);
