@@ -132,9 +132,7 @@ public class CurrentCarInfo
 	        {
 	            BrakesGO[i] = wheel.GetChild(0).gameObject;
 				
-				GameObject go = BrakesGO[i];
-				
-				if (!go.name.Contains("Brake"))
+				if (!BrakesGO[i].name.Contains("Brake"))
 					BrakesGO[i] = null;
 	        }  
         }
@@ -194,22 +192,22 @@ public class CurrentCarInfo
 				}
 			}
 	 
-			Transform wheels = RecursiveFindTransform("exhausts");
+			Transform exhausts = RecursiveFindTransform("exhausts");
 			
 			for (int i = 0; i < MaxKit; i++)
 			{
-	            Transform window = RecursiveFindTransform("exhausts_kit0" + (i + 1));
+	            Transform kit_exhausts = RecursiveFindTransform("exhausts_kit0" + (i + 1));
 				
-				if (window != null)
+				if (kit_exhausts != null)
 				{
 					if (i + 1 == kit_id)
 					{
-						GameObject.Destroy(wheels.gameObject);
-						wheels = window;
+						GameObject.Destroy(exhausts.gameObject);
+						exhausts = kit_exhausts;
 					}
 					else
 					{	
-						GameObject.Destroy(window.gameObject);
+						GameObject.Destroy(kit_exhausts.gameObject);
 					}
 				}
 
@@ -241,7 +239,7 @@ public class CurrentCarInfo
 #endif
 			
 			
-	        ExhaustsCount = wheels.childCount;
+	        ExhaustsCount = exhausts.childCount;
 	
 	        ExhaustsPositions = new Vector3[ExhaustsCount];
 	        ExhaustsNitros = new GameObject[ExhaustsCount];
@@ -250,13 +248,13 @@ public class CurrentCarInfo
 	
 	        for (int i = 0; i < ExhaustsPositions.Length; i++)
 	        {
-	            Transform exhaust = wheels.GetChild(i);
+	            Transform exhaust = exhausts.GetChild(i);
 	
 	            ExhaustsPositions[i] = exhaust.localPosition;
 	
 	            GameObject nitro = (GameObject)GameObject.Instantiate(exhaust_nitro);
 	
-	            nitro.transform.parent = wheels;
+	            nitro.transform.parent = exhausts;
 	            nitro.transform.localPosition = ExhaustsPositions[i];
 	            nitro.transform.localRotation = exhaust.localRotation;
 	
@@ -280,17 +278,17 @@ public class CurrentCarInfo
 			{
 				for (int i = 0; i < MaxKit+1; i++)
 				{
-					Transform window;
+					Transform exhausts;
 					
 					if (i == 0)
-						window = RecursiveFindTransform("exhausts");
+						exhausts = RecursiveFindTransform("exhausts");
 					else
-						window = RecursiveFindTransform("exhausts_kit0" + (i));
+						exhausts = RecursiveFindTransform("exhausts_kit0" + (i));
 					
-					if (window != null)
+					if (exhausts != null)
 					{
-						window.gameObject.active = false;	
-						GameObject.Destroy(window.gameObject);
+						exhausts.gameObject.active = false;	
+						GameObject.Destroy(exhausts.gameObject);
 					}				
 				}
 			}
@@ -356,15 +354,15 @@ public class CurrentCarInfo
 		
 		for (int i = 0; i < count; i++)
 		{
-			GameObject tf = _tf.GetChild(i).gameObject;	
+			GameObject child = _tf.GetChild(i).gameObject;	
 			
-			if (tf.renderer != null)
+			if (child.renderer != null)
 			{
-				tf.renderer.enabled = _visible;
+				child.renderer.enabled = _visible;
 			}
 			
-			if (tf.transform.childCount > 0)
-				VisibleCar(tf.transform, _visible);
+			if (child.transform.childCount > 0)
+				VisibleCar(child.transform, _visible);
 		}
 	}
 	
@@ -451,9 +449,9 @@ public class CurrentCarInfo
 			CurUpgradesLevels[_upgrade_number] += _sign;
 		}
 		
-		_power += _power * (float)CurUpgradesLevels[3] * 0.04f;
-		_power += _power * (float)CurUpgradesLevels[4] * 0.03f;
-		_power += _power * (float)CurUpgradesLevels[5] * 0.02f;
+		_power += _power * CurUpgradesLevels[3] * 0.04f;
+		_power += _power * CurUpgradesLevels[4] * 0.03f;
+		_power += _power * CurUpgradesLevels[5] * 0.02f;
 		
 		for (int i = 0; i < max_level; i++)
 		{
@@ -488,10 +486,10 @@ public class CurrentCarInfo
 		{
 			BodyGO.renderer.material.shader = Shader.Find("Specular");
 			
-			GameObject obj = GameObject.Find("Directional light low");
+			GameObject low_light = GameObject.Find("Directional light low");
 			
-			if (obj != null)
-				obj.active = false;
+			if (low_light != null)
+				low_light.active = false;
 		}
 	}
 	
@@ -563,7 +561,7 @@ public class CurrentCarInfo
 		}
 	}
 	
-	public void DisabledUnityCarPhysics(bool _disable)
+	public void DisabledUnityCarPhysics(bool _enable)
 	{
         CarController car_controller = CarGO.GetComponent<AxisCarController>();
 
@@ -572,18 +570,18 @@ public class CurrentCarInfo
             car_controller = CarGO.GetComponent<MobileCarController>();
 		}
 
-        PhysicsEnabled = _disable;
-        CarGO.GetComponent<SoundController>().enabled = _disable;
-        car_controller.enabled = _disable;
-        CarGO.GetComponent<CarDynamics>().enabled = _disable;
-        CarGO.GetComponent<Drivetrain>().enabled = _disable;
-        CarGO.GetComponent<Wheels>().enabled = _disable;
+        PhysicsEnabled = _enable;
+        CarGO.GetComponent<SoundController>().enabled = _enable;
+        car_controller.enabled = _enable;
+        CarGO.GetComponent<CarDynamics>().enabled = _enable;
+        CarGO.GetComponent<Drivetrain>().enabled = _enable;
+        CarGO.GetComponent<Wheels>().enabled = _enable;
 
         if (RecursiveFindTransform("NotBatching") == null)
         {
             for (int i = 0; i < 4; i++)
             {
-                WheelsGO[i].transform.parent.GetComponent<Wheel>().enabled = _disable;
+                WheelsGO[i].transform.parent.GetComponent<Wheel>().enabled = _enable;
 
                 if (BrakesGO[i] != null)
 					BrakesGO[i].isStatic = true;

@@ -222,20 +222,20 @@ public class FlareController : MonoBehaviour
             // a flare without a LensFlare is left as it is.
             if (CF.LensControl == null) continue;
             // create new game object.
-            Transform GO = ((GameObject)Instantiate(LensObj)).transform;
+            Transform NewTF = ((GameObject)Instantiate(LensObj)).transform;
             // get LensFlare.
-            LensFlare LF = GO.GetComponent<LensFlare>();
+            LensFlare LF = NewTF.GetComponent<LensFlare>();
 
             // set data.
-            GO.name = CF.TF.name;
+            NewTF.name = CF.TF.name;
             // The parent is set first so the local position below is taken relative to the same
             // parent as the old flare. In the reverse order it would first be applied relative to
             // the scene root.
-            GO.parent = CF.TF.parent;
-            GO.localPosition = CF.TF.localPosition;
+            NewTF.parent = CF.TF.parent;
+            NewTF.localPosition = CF.TF.localPosition;
             // The world-space rotation is copied, so the new flare faces the same way as the old
             // one whatever the parent's rotation.
-            GO.eulerAngles = CF.TF.eulerAngles;
+            NewTF.eulerAngles = CF.TF.eulerAngles;
             // Colour and brightness are read from the old flare before it is destroyed. Front
             // flares already carry the 0.6 cap set in Init, and the stored CarFlare.Brightness is
             // left as it was.
@@ -246,7 +246,7 @@ public class FlareController : MonoBehaviour
             Destroy(CF.TF.gameObject);
 
             // replace with new objects.
-            CF.TF = GO;
+            CF.TF = NewTF;
             // Both references are swapped together because Update works only through CF.TF and
             // CF.LensControl. It skips a flare whose transform or LensFlare compares equal to null
             // once destroyed.
@@ -272,14 +272,14 @@ public class FlareController : MonoBehaviour
             // is seeing back?
             Boolean R = false;
             // get cat and camera positions.
-            float cx = CarTF.position.x;
+            float car_pos_x = CarTF.position.x;
             // Only world X positions are compared, so the side does not follow the car's heading.
             // After the reversal below, R is true when the camera's X is at or below the car's. A
             // left flare with R false, or a right flare with R true, counts as an edge light and
             // uses the narrower edge fade angle.
-            float xx = CameraTF.position.x;
+            float cam_pos_x = CameraTF.position.x;
             // car is to the left?
-            if (xx > cx)
+            if (cam_pos_x > car_pos_x)
             {
                 // left.
                 R = true;
@@ -342,17 +342,17 @@ public class FlareController : MonoBehaviour
                         // set default X angle.
                         float X = (Flare.Front == true) ? _def_fr_xa : _def_bk_xa;
                         // X.
-                        float stub = 1f;
+                        float pitch_factor = 1f;
                         // get coefficient.
                         if (cam_x > X)
                         {
                             // get temporary value.
-                            stub = X + 10f - cam_x;
+                            pitch_factor = X + 10f - cam_x;
                             // stay positive.
-                            if (stub >= 0)
-                                stub *= 0.1f;
+                            if (pitch_factor >= 0)
+                                pitch_factor *= 0.1f;
                             else
-                                stub = 0f;
+                                pitch_factor = 0f;
                         }
                         // calculate flare pitch alpha depending on current value and angle.
                         if (ready_angle <= fade_angle || BrakeLight)
@@ -363,7 +363,7 @@ public class FlareController : MonoBehaviour
                             if (brightness < 0f) brightness = 0f;
                             // With ready_angle 20 and fade_angle 80, a normal flare gets (1 -
                             // 0.25) * 3 = 2.25 and an edge flare gets 0.75, both then capped to
-                            // the stored brightness, e.g. 0.6. The pitch factor stub then scales
+                            // the stored brightness, e.g. 0.6. The pitch factor then scales
                             // the result: with X 30, a camera pitch of 35 gives (40 - 35) * 0.1 =
                             // 0.5. A pitch of 40 or more gives 0, and a pitch at or below X gives
                             // 1.
@@ -380,7 +380,7 @@ public class FlareController : MonoBehaviour
                             if (StudioMode == false && RaceMode == true && brightness > 0.6f)
                                 brightness = 0.6f;
                             // set lens brightness.
-                            Flare.LensControl.brightness = brightness * stub;
+                            Flare.LensControl.brightness = brightness * pitch_factor;
                         }
                     }
                 }

@@ -37,20 +37,20 @@ public class GarageOptimisationTest : MonoBehaviour
     }
 
     //Отключает встроенную физику юнити
-    void DisabledUnityCarPhysics(bool _disable)
+    void DisabledUnityCarPhysics(bool _enable)
     {
-        CarController ca = CarGO.GetComponent<AxisCarController>();
+        CarController car_controller = CarGO.GetComponent<AxisCarController>();
         // A non-zero controller setting selects MobileCarController in place of AxisCarController.
-        if (CarGO.GetComponent<CarDynamics>().controller != 0) ca = CarGO.GetComponent<MobileCarController>();
-        CarGO.GetComponent<SoundController>().enabled = _disable;
-        ca.enabled = _disable;
-        CarGO.GetComponent<CarDynamics>().enabled = _disable;
-        CarGO.GetComponent<Drivetrain>().enabled = _disable;
-        CarGO.GetComponent<Wheels>().enabled = _disable;
+        if (CarGO.GetComponent<CarDynamics>().controller != 0) car_controller = CarGO.GetComponent<MobileCarController>();
+        CarGO.GetComponent<SoundController>().enabled = _enable;
+        car_controller.enabled = _enable;
+        CarGO.GetComponent<CarDynamics>().enabled = _enable;
+        CarGO.GetComponent<Drivetrain>().enabled = _enable;
+        CarGO.GetComponent<Wheels>().enabled = _enable;
 
         for (int i = 0; i < 4; i++)
         {
-            WheelsGO[i].transform.parent.GetComponent<Wheel>().enabled = _disable;
+            WheelsGO[i].transform.parent.GetComponent<Wheel>().enabled = _enable;
 
             //Для сообщения, что они статические
             WheelsGO[i].isStatic = true;

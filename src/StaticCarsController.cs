@@ -91,9 +91,9 @@ public class StaticCarsController
     public static void OnGUI()
     {
         GameModeE mode = Configuration.Mode;
-        // When guir is set, one GUI pass is skipped; it is then cleared so drawing resumes on the
-        // next call.
-        if (!guir)
+        // When SkipGUIPass is set, one GUI pass is skipped; it is then cleared so drawing resumes on
+        // the next call.
+        if (!SkipGUIPass)
         {
             if (mode == GameModeE.Shop || mode == GameModeE.Garage)
             {
@@ -133,7 +133,7 @@ public class StaticCarsController
                 }
             }
         }
-        guir = false;
+        SkipGUIPass = false;
     }
 
     public static void GenerateCarInfoRects(float[] _lines)
@@ -210,7 +210,7 @@ public class StaticCarsController
     }
 
     private static int ChangesCars = 0;
-    private static bool guir = false;
+    private static bool SkipGUIPass = false;
 
     public static void ChangeCar(int change, string mode)
     {
@@ -291,14 +291,14 @@ public class StaticCarsController
             c.handbrake = true;
             c.handbrakeInput = 1;
 
-            // After more than 5 car changes outside a race, unused assets are unloaded, and guir
-            // makes the next OnGUI call draw nothing.
+            // After more than 5 car changes outside a race, unused assets are unloaded, and
+            // SkipGUIPass makes the next OnGUI call draw nothing.
             ChangesCars++;
             if (ChangesCars > 5)
             {
                 ChangesCars = 0;
                 Configuration.GarageControl.UnloadUnusedAssets();
-                guir = true;
+                SkipGUIPass = true;
             }
         }
 
@@ -326,7 +326,7 @@ public class StaticCarsController
 
             // In load_player_car mode this recovers the garage index of the loaded car, so later
             // offset steps start from it. If the car is not found, the index is left unchanged.
-            for (int car_x = PlayerCars.Length, i = 0; i < car_x; i++)
+            for (int cars_count = PlayerCars.Length, i = 0; i < cars_count; i++)
                 if (PlayerCars[i] == CurrentCarID) GarageCarCount = i;
         }
 
@@ -342,10 +342,10 @@ public class StaticCarsController
             {
                 // The car is shifted along x only, so the centre of its body mesh lines up with
                 // the spawn point; y and z stay where the prefab put them.
-                Bounds cubeBounds = UserCurrentCar.BodyGO.GetComponent<MeshRenderer>().bounds;
+                Bounds bodyBounds = UserCurrentCar.BodyGO.GetComponent<MeshRenderer>().bounds;
                 Vector3 point = CarPoint.transform.position; Vector3 carpos = UserCurrentCar.CarGO.transform.position;
-                Vector3 meshcenter = cubeBounds.center; Vector3 _newpos = point - meshcenter;
-                UserCurrentCar.CarGO.transform.position = new Vector3(carpos.x + _newpos.x, carpos.y, carpos.z);
+                Vector3 meshcenter = bodyBounds.center; Vector3 offset = point - meshcenter;
+                UserCurrentCar.CarGO.transform.position = new Vector3(carpos.x + offset.x, carpos.y, carpos.z);
             }
         }
 
@@ -360,7 +360,7 @@ public class StaticCarsController
         // travel set to 0.1 at the front and rear.
         if (CCI.CarGO.transform.FindChild("OverideSuspension") == null)
         {
-            Vector3 Body = (Vector3)CCI.RecursiveFindTransform("Body").transform.position;
+            Vector3 Body = CCI.RecursiveFindTransform("Body").transform.position;
             Body.y -= 0.04f;
             CCI.RecursiveFindTransform("Body").transform.position = Body;
 
@@ -498,29 +498,30 @@ public class StaticCarsController
    
     /// <summary>
     /// The built string contains {n} placeholders that are filled by the String.Format at the end.
-    /// Any mode other than "" leaves dp and cf empty, so an enabled state would index past them.
+    /// Any mode other than "" leaves postfixes and names empty, so an enabled state would index past
+    /// them.
     /// </summary>
     public static void GenerateFeaturesString(bool[] FeaturesStringStates, string mode)
     {
         CarInformationString = CarFeaturesString = string.Empty;
 
-        string[] dp = new string[0];
-        string[] cf = new string[0];
+        string[] postfixes = new string[0];
+        string[] names = new string[0];
 
         switch (mode)
         {
             case "":
-                dp = Configuration.LangStruct.CarFeaturesPostfix;
-                cf = Configuration.LangStruct.CarFeatures;
+                postfixes = Configuration.LangStruct.CarFeaturesPostfix;
+                names = Configuration.LangStruct.CarFeatures;
                 break;
         }
 
         for (int i = 0; i < FeaturesStringStates.Length; i++)
             if (FeaturesStringStates[i])
             {
-                CarFeaturesString += String.Format("{0}\n\n", cf[i]);
+                CarFeaturesString += String.Format("{0}\n\n", names[i]);
                 if (!ShowCarUpgradeText)
-                    CarInformationString += "{" + i + "}" + String.Format("{0}\n\n", dp[i]);
+                    CarInformationString += "{" + i + "}" + String.Format("{0}\n\n", postfixes[i]);
                 else
                 {
                     // This shows the effect of the next level, which is why the shown level is the
@@ -532,7 +533,7 @@ public class StaticCarsController
                     // Features that this part does not change are left out entirely. At level 5
                     // only the value is printed, without a +/- delta.
                     if (Differents != 0)
-                        CarInformationString += "{" + (i - 1) + "}" + String.Format("{0}{1}\n\n", isMaximum ? string.Empty : ((Differents > 0) ? " + " : " - ") + (Math.Abs(Differents)), dp[i]);
+                        CarInformationString += "{" + (i - 1) + "}" + String.Format("{0}{1}\n\n", isMaximum ? string.Empty : ((Differents > 0) ? " + " : " - ") + (Math.Abs(Differents)), postfixes[i]);
                 }
             }
 
@@ -558,33 +559,33 @@ public class StaticCarsController
         }
     }
 
-    public static void ExpandUserInfoPanel(bool a)
+    public static void ExpandUserInfoPanel(bool _expand)
     {
-        float Height = a ? Screen.height - ScreenValues.MenuHeight : 0.145f * Screen.height;
+        float Height = _expand ? Screen.height - ScreenValues.MenuHeight : 0.145f * Screen.height;
 		if (UserInfoPanelGUITexture != null) {
-			Rect t = UserInfoPanelGUITexture.pixelInset;
-			t.y = -Height; t.height = Height;
-			UserInfoPanelGUITexture.pixelInset = t;
+			Rect inset = UserInfoPanelGUITexture.pixelInset;
+			inset.y = -Height; inset.height = Height;
+			UserInfoPanelGUITexture.pixelInset = inset;
 		}
     }
 
-    public static void ShowCarFeatures(bool a)
+    public static void ShowCarFeatures(bool _show)
     {
-        ExpandUserInfoPanel(a);
-        ShowCarFeaturesText = a;
+        ExpandUserInfoPanel(_show);
+        ShowCarFeaturesText = _show;
     }
 
-    public static void ShowCarUpgradePart(bool a)
+    public static void ShowCarUpgradePart(bool _show)
     {
         //null parameter
-        if (!a)
+        if (!_show)
             ShowCarUpgradePart(false, UpgradeCarPartsE.Engine);
     }
 
-    public static void ShowCarUpgradePart(bool a, UpgradeCarPartsE _part)
+    public static void ShowCarUpgradePart(bool _show, UpgradeCarPartsE _part)
     {
-        ShowCarUpgradeText = a;
-        if (a)
+        ShowCarUpgradeText = _show;
+        if (_show)
         {
             int PartID = (int)_part;
 
@@ -628,12 +629,12 @@ public class StaticCarsController
         }
     }
 
-    public static void ChangeBodyColor(RGBColor _color, string _a)
+    public static void ChangeBodyColor(RGBColor _color, string _property)
     {
         UserCurrentCar.SetBodyColor(_color.ToUnityColor());
     }
 
-    public static void ChangeDiskColor(RGBColor _color, string _a)
+    public static void ChangeDiskColor(RGBColor _color, string _property)
     {
         UserCurrentCar.SetDiskColor(_color.ToUnityColor());
     }
@@ -645,17 +646,16 @@ public class StaticCarsController
         if (CarModelString == "Torino" || CarModelString == "Sabre") DiskColor = UserCurrentCar.DisksGO[0].renderer.material.color; 
         Color[] ColorToSave = new Color[2] { UserCurrentCar.BodyGO.renderer.material.color, DiskColor };
 
-        bool save_ok = Configuration.SaveCarColors(Cars[CurrentCarID].Model, ColorToSave, part);
-        return save_ok;
+        return Configuration.SaveCarColors(Cars[CurrentCarID].Model, ColorToSave, part);
     }
 
-    public static void ShowColorPicker(bool _a)
+    public static void ShowColorPicker(bool _show)
     {
         //null parameter
-        ShowColorPicker(_a, PaintCarPartsE.Body);
+        ShowColorPicker(_show, PaintCarPartsE.Body);
     }
 
-    public static void ShowColorPicker(bool _a, PaintCarPartsE _part)
+    public static void ShowColorPicker(bool _show, PaintCarPartsE _part)
     {
         if (ColorPicker == null)
         {
@@ -673,10 +673,10 @@ public class StaticCarsController
                 case PaintCarPartsE.Disk: ColorPicker.OnColorChangeEvent -= new RTColorPicker.ColorChangeEventHandler(ChangeDiskColor); break;
             }
 
-        ColorPicker.enabled = _a;
+        ColorPicker.enabled = _show;
         LastPaintPart = _part;
 
-        if (_a)
+        if (_show)
         {
             //Слушатели ивентов (добавляем, если есть)
             switch (_part)
@@ -685,36 +685,35 @@ public class StaticCarsController
                 case PaintCarPartsE.Disk: ColorPicker.OnColorChangeEvent += new RTColorPicker.ColorChangeEventHandler(ChangeDiskColor); break;
             }
             ColorPicker.Show(UserCurrentCar.BodyGO.renderer.material.color, "_Color");
-            ShowCarFeaturesText = !_a;
+            ShowCarFeaturesText = !_show;
         }
         else
             ColorPicker.Hide();
 
-        ShowColorPickerState = _a;
+        ShowColorPickerState = _show;
     }
 
-    public static void LookAround(bool a)
+    public static void LookAround(bool _look)
     {
         //null parameter
-        LookAround(a, 0);
+        LookAround(_look, 0);
     }
 
-    public static void LookAround(bool a, int cam_id)
+    public static void LookAround(bool _look, int cam_id)
     {
-        LookAroundBool = a;
-        CreateMenu.ChangeCameraPosition(a ? -1 : cam_id);
+        LookAroundBool = _look;
+        CreateMenu.ChangeCameraPosition(_look ? -1 : cam_id);
         // Only camera 0 toggles the info panels; they are hidden while looking around.
         if (cam_id == 0)
         {
-            ShowCarInfoRects(!a);
-            ShowCarFeatures(!a);
+            ShowCarInfoRects(!_look);
+            ShowCarFeatures(!_look);
         }
     }
 
     public static bool SellCar()
     {
         // The car is sold for half of UserCurrentCar.Price.
-        bool update = Configuration.DeleteCar(Cars[CurrentCarID].Model, UserCurrentCar.Price / 2);
-        return update;
+        return Configuration.DeleteCar(Cars[CurrentCarID].Model, UserCurrentCar.Price / 2);
     }
 }

@@ -32,8 +32,7 @@ public struct UpgradePartInformation
         // and a car price of 40, (0.1 + 0.05) * 40 = 6.
         if (Level >= 0 && Level < 4)
         {
-            float result = (Price + (Price / 4f * Level)) * StaticCarsController.UserCurrentCar.Price;
-            return result;
+            return (Price + (Price / 4f * Level)) * StaticCarsController.UserCurrentCar.Price;
         }
 
         // The exception is created but not thrown, so out-of-range levels just return 0.

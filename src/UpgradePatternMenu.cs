@@ -82,16 +82,14 @@ class UpgradePatternMenu : Menu {
     if (button) {
       bool status = StaticCarsController.SaveCarUpgrades(-1);
       // The menu is rebuilt after the change, since the new level may change which buttons exist.
-      UpgradePatternMenu Menu = new UpgradePatternMenu(UpgradePart);
-      Menu.Build();
+      new UpgradePatternMenu(UpgradePart).Build();
     }
   }
   
   private void WindowBuyHandle(bool button) {
     if (button) {
       bool status = StaticCarsController.SaveCarUpgrades(1);
-      UpgradePatternMenu Menu = new UpgradePatternMenu(UpgradePart);
-      Menu.Build();
+      new UpgradePatternMenu(UpgradePart).Build();
       if (!status) {
         new TextWindow(Configuration.LangDictionary["FailedBuyUpgrade"]).Build();
       }
