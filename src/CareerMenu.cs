@@ -23,7 +23,7 @@ internal class CareerMenu : Menu
         int powerLevel = StaticCarsController.UserCurrentCar.PowerLevel;
         int count = Configuration.LEVEL_CARRER_RACES_COUNT;
         // Four pairs covering tiles 0 to 7, the same layout the quick-race grid uses.
-        byte[,] shifts = new byte[,] { { 0, 4 }, { 1, 5 }, { 2, 6 }, { 3, 7 } };
+        byte[,] matrix = new byte[,] { { 0, 4 }, { 1, 5 }, { 2, 6 }, { 3, 7 } };
         string[] rivalCarsName = new string[count];
 
         for (int i = 0; i < count; i++)
@@ -31,13 +31,13 @@ internal class CareerMenu : Menu
             RaceData raceData = StaticRaceController.CalculateNextRaceInfo(RaceModeTypeE.Career, i, powerLevel);
             // Wins are one flat array, one block per power level starting at level 1. With a count
             // of 8, level 2 and race 3 read entry 11.
-            bool user = Configuration.Data.CarrerRacesWin[Configuration.LEVEL_CARRER_RACES_COUNT * (powerLevel - 1) + i];
+            bool defeated = Configuration.Data.CarrerRacesWin[Configuration.LEVEL_CARRER_RACES_COUNT * (powerLevel - 1) + i];
             rivalCarsName[i] = string.Format("{0}\n{1} | {2}{3}",
                 raceData.RivalCarName,
-                ReturnFormat.Distance((float)(((int)raceData.DistanceType + 1) * 402), 0, FormatPostfixTypeE.Text),
-                string.Format("{0:### ###} $", raceData.PrizeCost * 1000f), (user ? " | " + Dict["Defeated"] : string.Empty));
+                ReturnFormat.Distance(((int)raceData.DistanceType + 1) * 402, 0, FormatPostfixTypeE.Text),
+                string.Format("{0:### ###} $", raceData.PrizeCost * 1000f), (defeated ? " | " + Dict["Defeated"] : string.Empty));
         }
-        new RectanglesWindow(string.Format(Dict["CareerLevel"], powerLevel), shifts, rivalCarsName, RectangleWindowType.CarrerRacesWindow, ChooseRaceNumberHandle).Build();
+        new RectanglesWindow(string.Format(Dict["CareerLevel"], powerLevel), matrix, rivalCarsName, RectangleWindowType.CarrerRacesWindow, ChooseRaceNumberHandle).Build();
         // BeforeRaceData was created in RaceMenu; the chosen Index is added when a tile is
         // clicked.
         StaticRaceController.BeforeRaceData.PowerLevel = powerLevel;

@@ -144,15 +144,14 @@ public static class CreateMenu {
 				PointXOffset, -OY, PointCustomSize, PointCustomSize
 			);
 			PointsGT[i] = CurrentGT;
-			Texture CTexture = (Texture)Resources.Load(PointsButtons[i], typeof(Texture));
-			CurrentGT.texture = CTexture;
+			CurrentGT.texture = (Texture)Resources.Load(PointsButtons[i], typeof(Texture));
 
 			// Interactive zone
-			float DWidth = PointX;
+			float ZoneX = PointX;
 			if(i > 0) {
-				DWidth = PointsRects[i-1].x + PointsRects[i-1].width;
+				ZoneX = PointsRects[i-1].x + PointsRects[i-1].width;
 			}
-			PointsRects[i] = new Rect(DWidth, 0, PointCustomSize, PointCustomSize);
+			PointsRects[i] = new Rect(ZoneX, 0, PointCustomSize, PointCustomSize);
 			HintsRects[i] = new Rect(0, 0, ScreenValues.MenuHeight, 0);
 			HintsRects[i].center = new Vector2(CurrentGT.pixelInset.center.x, MY);
 

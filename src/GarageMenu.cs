@@ -97,8 +97,7 @@ public class GarageMenu : Menu {
   private void WindowSellHandle(bool button) {
     if (button) {
       // A false result from SellCar is reported as a failed sale.
-      bool status = StaticCarsController.SellCar();
-      if (!status) {
+      if (!StaticCarsController.SellCar()) {
         new TextWindow(Configuration.LangDictionary["FailedSell"]).Build();
       }
     }

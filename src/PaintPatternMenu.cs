@@ -64,8 +64,7 @@ class PaintPatternMenu : Menu {
   private void WindowBuyHandle(bool button) {
     if (button) {
       // SaveColor returning false shows the "FailedSell" text.
-      bool status = StaticCarsController.SaveColor(CarPart);
-      if (!status) {
+      if (!StaticCarsController.SaveColor(CarPart)) {
         new TextWindow(Configuration.LangDictionary["FailedSell"]).Build();
       }
     }

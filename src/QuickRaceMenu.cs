@@ -3,7 +3,7 @@ using UnityEngine;
 internal class QuickRaceMenu : Menu
 {
     /// <summary>
-    /// Must equal the length of diffLevel, distanceLevel and the eight tiles in shifts.
+    /// Must equal the length of diffLevel, distanceLevel and the eight tiles in matrix.
     /// </summary>
     private static readonly int QUICK_RACES_COUNT = 8;
     /// <summary>
@@ -30,7 +30,7 @@ internal class QuickRaceMenu : Menu
     void DisplayWindowOfRaces()
     {
         int powerLevel = StaticCarsController.UserCurrentCar.PowerLevel;
-        byte[,] shifts = new byte[,] { { 0, 4 }, { 1, 5 }, { 2, 6 }, { 3, 7 } };
+        byte[,] matrix = new byte[,] { { 0, 4 }, { 1, 5 }, { 2, 6 }, { 3, 7 } };
         string[] rivalCarsName = new string[QUICK_RACES_COUNT];
 
         // Each tile's difficulty and distance level: tile 5 is difficulty 1 at distance level 1.
@@ -47,10 +47,10 @@ internal class QuickRaceMenu : Menu
             GeneratedRaces[i] = raceData;
             rivalCarsName[i] = string.Format("{0}\n{1} | {2} | {3}",
                 raceData.RivalCarName, difficultyLevels[diff],
-                ReturnFormat.Distance((float)(((int)raceData.DistanceType + 1) * 402), 0, FormatPostfixTypeE.Text),
+                ReturnFormat.Distance(((int)raceData.DistanceType + 1) * 402, 0, FormatPostfixTypeE.Text),
                 string.Format("{0:### ###} $", (raceData.PrizeCost * 1000f)));
         }
-        new RectanglesWindow(string.Format(Dict["QuickRaceLevel"], powerLevel), shifts, rivalCarsName, RectangleWindowType.QiuckRacesWindow, ChooseRaceNumberHandle).Build();
+        new RectanglesWindow(string.Format(Dict["QuickRaceLevel"], powerLevel), matrix, rivalCarsName, RectangleWindowType.QiuckRacesWindow, ChooseRaceNumberHandle).Build();
         StaticRaceController.BeforeRaceData.PowerLevel = powerLevel;
     }
 
@@ -66,7 +66,7 @@ internal class QuickRaceMenu : Menu
         // With the next line, FPSGarage ends up as the current frame rate, whereas CareerMenu
         // keeps the maximum.
         HistoryController.Data.FPSGarage -= (float)(HistoryController.Data.FPSGarage);
-        HistoryController.Data.FPSGarage += (float)FPSCounter.Fps;
+        HistoryController.Data.FPSGarage += FPSCounter.Fps;
         Debug.Log(HistoryController.Data.FPSGarage);
         CreateMenu.Destroy();
         new LoadingScreen().Build();

@@ -75,14 +75,14 @@ public sealed class RectanglesWindow : TitleExtendedWindow {
 				}
 			}
 
-			// These test the column of the tile's last cell, so "row" here means the right or left
-			// edge of the grid.
-			bool IsLastRow = P2.X == ColumnsCount-1;
-			bool IsFirstRow = P2.X == 0;
+			// These test the column of the tile's last cell, that is, whether it touches the right or
+			// left edge of the grid.
+			bool IsLastColumn = P2.X == ColumnsCount-1;
+			bool IsFirstColumn = P2.X == 0;
 			int SW = 5;
 			int SH = 10;
 			// Tiles on the right edge are widened by SW instead of shrunk by SH.
-			int SHDiscount = !IsLastRow ? SH : -SW;
+			int SHDiscount = !IsLastColumn ? SH : -SW;
 
 			Vector2 WSize = new Vector2(Position.width - SH*2, Position.height - 60);
 			Rect RRect = new Rect(
@@ -97,9 +97,9 @@ public sealed class RectanglesWindow : TitleExtendedWindow {
 				int LevelNumber = StaticCarsController.UserCurrentCar.PowerLevel-1;
 				// Won races are stored flat, LEVEL_CARRER_RACES_COUNT per power level; on level 2
 				// with 10 races per level, tile 3 reads entry 13.
-				bool LevelFinded = Configuration.Data.CarrerRacesWin[LevelNumber*Configuration.LEVEL_CARRER_RACES_COUNT + k];
-				R.Color = (byte)(LevelFinded ? 1 : 0);
-				if(LevelFinded) {
+				bool RaceWon = Configuration.Data.CarrerRacesWin[LevelNumber*Configuration.LEVEL_CARRER_RACES_COUNT + k];
+				R.Color = RaceWon ? 1 : 0;
+				if(RaceWon) {
 					R.TextStyle = RectangleGreenTextStyle;
 				}
 			}
@@ -107,7 +107,7 @@ public sealed class RectanglesWindow : TitleExtendedWindow {
 			// BoundsRect is in screen space with y measured from the bottom, to match
 			// Input.mousePosition and GUITexture.
 			R.BoundsRect = new Rect(
-				Position.x + RRect.x + (IsFirstRow ? SH : SW), Screen.height - RRect.y - RRect.height - 50 - SH, RRect.width - SHDiscount, RRect.height - SW
+				Position.x + RRect.x + (IsFirstColumn ? SH : SW), Screen.height - RRect.y - RRect.height - 50 - SH, RRect.width - SHDiscount, RRect.height - SW
 			);
 			R.GUIRect = new Rect(R.BoundsRect);
 			// GUI.Label measures y from the top, so the rect is flipped. Example: height 600, y

@@ -101,9 +101,9 @@ public sealed class SettingsWindow : TitleExtendedWindow {
 
 		for(int i=0; i < LinesCount; i++) {
 			for(int j=0; j < 2; j++) {
-				string C = (j == 0 ? "left" : "right");
-				string GOName = "LineArrow"+C+"GO"+i;
-				string TextureName = "list_arrow_"+C;
+				string Side = (j == 0 ? "left" : "right");
+				string GOName = "LineArrow"+Side+"GO"+i;
+				string TextureName = "list_arrow_"+Side;
 				GameObject GO = StaticHelpFunctions.CreateGUITexture(
 					4,
 					GOName, TextureName, Lines[i].ArrowsRects[j]

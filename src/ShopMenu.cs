@@ -74,8 +74,7 @@ public class ShopMenu : Menu {
     if (button) {
       CarInfo _car = StaticCarsController.Cars[StaticCarsController.CurrentCarID];
       // Result codes: 0 bought, 1 failed, 2 the car is already owned.
-      int _type = Configuration.AddCar(_car.Model, _car.Price);
-      switch (_type) {
+      switch (Configuration.AddCar(_car.Model, _car.Price)) {
       case 0:
         NewCar = StaticCarsController.UserCurrentCar.Id;
         // On the first purchase the shop is left at once, because the player may not leave it

@@ -45,26 +45,26 @@ public class SideList
         // Five slots share the height left between the bottom menu and the top panel, whatever the
         // number of points.
         float point_height = (Screen.height-ScreenValues.MenuHeight-height*1.8f)/all_positions;
-        Rect first_rect = new Rect(Screen.width-width+20, Screen.height-height*1.9f, width-30, point_height);
+        Rect point_rect = new Rect(Screen.width-width+20, Screen.height-height*1.9f, width-30, point_height);
         
         // The gap between points grows with screen width and is capped at 8 px. For example, 400
         // px wide gives 4 and 1600 px gives 8.
-        float maxFont = Screen.width / 800f*8f;
-        if (maxFont > 8) maxFont = 8;
+        float point_gap = Screen.width / 800f*8f;
+        if (point_gap > 8) point_gap = 8;
         StaticCarsController.ExpandUserInfoPanel(true);
         for (int i = 0; i < PointsCount; i++)
         {
             if (Points[i] != null)
             {
-                Points[i].PointGO = StaticHelpFunctions.CreateGUITexture(1, "SideListPoint", "window", first_rect);
-                Points[i].BoundRect = first_rect;
-                Rect gui_r = first_rect;
+                Points[i].PointGO = StaticHelpFunctions.CreateGUITexture(1, "SideListPoint", "window", point_rect);
+                Points[i].BoundRect = point_rect;
+                Rect gui_r = point_rect;
                 // GUITexture rects count from the bottom, while GUI.Label counts from the top, so
                 // y is flipped here.
                 gui_r.y = Screen.height - gui_r.y - point_height;
                 Points[i].GuiRect = gui_r;
                 // Points stack downward in GUI space because texture y decreases.
-                first_rect.y -= point_height + maxFont;
+                point_rect.y -= point_height + point_gap;
             }
         }
         

@@ -56,7 +56,7 @@ public class StatisticsMenu : Menu {
    */
   private string[] GenerateGeneralStatisticsString() {
     HistoryStruct _data = Configuration.Data;
-    string[] _text = new string[] {
+    return new string[] {
       Dict["GeneralStatisticsStrings"],
       string.Join(" \n", new string[] { 
         ReturnFormat.Money(_data.EarnedMoney),
@@ -69,7 +69,6 @@ public class StatisticsMenu : Menu {
         (_data.RaceCount - (int)_data.RaceWin).ToString()
       })
     };
-    return _text;
   }
   
   /**
@@ -77,7 +76,7 @@ public class StatisticsMenu : Menu {
    */
   private string[] GenerateRacesStatisticsString() {
     HistoryStruct _data = Configuration.Data;
-    string[] _text = new string[] {
+    return new string[] {
       Dict["RacesStatisticsStrings"],
       string.Join(" \n", new string[] { 
         _data.Shifts.ToString(),
@@ -91,7 +90,6 @@ public class StatisticsMenu : Menu {
         ReturnFormat.Time(_data.MaxFinishSepartionTime, FormatPostfixTypeE.Text)
       })
     };
-    return _text;
   }
   
   public override void BackButtonHandler() {

@@ -90,9 +90,9 @@ public sealed class ThumbedThroughWindow : TitleExtendedWindow {
 		for(int i=0; i < 2; i++) {
 			if(!ArrowsInactive[i]) {
 				
-				string C = (i == 0 ? "left" : "right");
-				string GOName = "ListArrow"+C+"GO";
-				string TextureName = "list_arrow_"+C;
+				string Side = (i == 0 ? "left" : "right");
+				string GOName = "ListArrow"+Side+"GO";
+				string TextureName = "list_arrow_"+Side;
 				GameObject GO = StaticHelpFunctions.CreateGUITexture(
 					4,
 					GOName, TextureName, ArrowsRects[i]
@@ -159,8 +159,7 @@ public sealed class ThumbedThroughWindow : TitleExtendedWindow {
 			Destroy();
 			// Destroy runs first so the old arrow objects are gone before the new ones get the
 			// same names.
-			ThumbedThroughWindow TTW = new ThumbedThroughWindow(NewStartId, ListsStructs);
-			TTW.Build();
+			new ThumbedThroughWindow(NewStartId, ListsStructs).Build();
 		}
 	}
 

@@ -107,7 +107,7 @@ public class ConfirmationWindow : TextWindow
             // The buttons sit at 60% of the screen height from the bottom, using the same rule as
             // the window placement.
             float y = Screen.height * 0.6f - Position.height / 2;
-            Rect like_s = new Rect(x, y, _yes_width, _yes_height);
+            Rect button_rect = new Rect(x, y, _yes_width, _yes_height);
             // The bottom strip fills the gap between the two buttons and is only created once.
             Rect bottom_line = new Rect(x+_yes_width, y, Position.width-_yes_width*2, _yes_height);
             
@@ -117,8 +117,8 @@ public class ConfirmationWindow : TextWindow
                 gui.transform.parent = ButtonsParent.transform;
             }
             
-            ButtonsRects[i] = like_s;
-            ButtonsGO[i] = StaticHelpFunctions.CreateGUITexture(4, "GUIConfirmationWindow:Button" + i, (i==0 ? "yes" : "no"), like_s);
+            ButtonsRects[i] = button_rect;
+            ButtonsGO[i] = StaticHelpFunctions.CreateGUITexture(4, "GUIConfirmationWindow:Button" + i, (i==0 ? "yes" : "no"), button_rect);
             ButtonsGO[i].transform.parent = ButtonsParent.transform;
         }
     }
