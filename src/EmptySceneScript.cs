@@ -19,12 +19,12 @@ public class EmptySceneScript : MonoBehaviour
 			guiTexture.enabled = true;
 			guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 			RotatableGuiItem _ui = gameObject.AddComponent<RotatableGuiItem>();
-			float _v = Screen.width / 10f;
+			float _size = Screen.width / 10f;
 			_ui.texture = (Texture2D) Resources.Load("load", typeof(Texture2D));
 			// The spinner is a square a tenth of the screen width, e.g. 80 px at x 740 on an 800
 			// px screen.
-			_ui.pos = new Vector2(Screen.width - _v + 20, Screen.height - _v + 35);
-			_ui.size = new Vector2(_v, _v);
+			_ui.pos = new Vector2(Screen.width - _size + 20, Screen.height - _size + 35);
+			_ui.size = new Vector2(_size, _size);
 			
 			LoadingText = "Loading... Please wait..";
 			LoadTextRect = new Rect (0, Screen.height - 100, Screen.width, 60);

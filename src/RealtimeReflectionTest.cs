@@ -45,15 +45,14 @@ public class RealtimeReflectionTest : MonoBehaviour
 				if (OneFacePerFrame) {
 						// calculate which face to update. this will cause a 
 						// change to a new face every frame in the sequence 0,1,2,3,4,5,0,1,...
-						int _temp_var = FaceToRender++;
+						int _face = FaceToRender++;
 						if (FaceToRender > 5) {
 								FaceToRender = 0;
 						}
-						Debug.Log (_temp_var);
+						Debug.Log (_face);
 				
 						// actually rebuild one texture face
-						int _temp = 1 << _temp_var;
-						UpdateCubemap (_temp);
+						UpdateCubemap (1 << _face);
 				} else {
 						// update all faces at once
 						UpdateCubemap (63);

@@ -88,12 +88,12 @@ public class VeloReflection : MonoBehaviour {
 			
 			// Materials are bound only when the texture is created.
 			for(int i=0; i<ReflObjs.Count; i++) {
-				ReflectionObject ploj = (ReflectionObject)ReflObjs[i];
-				ploj.GO.renderer.materials[ploj.MaterialID].SetTexture(ploj.PropertyName, CubemapTexture);
+				ReflectionObject reflObj = ReflObjs[i];
+				reflObj.GO.renderer.materials[reflObj.MaterialID].SetTexture(reflObj.PropertyName, CubemapTexture);
 			}
 			for(int i=0; i<RivalReflObjs.Count; i++) {
-				ReflectionObject ploj = (ReflectionObject)RivalReflObjs[i];
-				ploj.GO.renderer.materials[ploj.MaterialID].SetTexture(ploj.PropertyName, CubemapTexture);
+				ReflectionObject reflObj = RivalReflObjs[i];
+				reflObj.GO.renderer.materials[reflObj.MaterialID].SetTexture(reflObj.PropertyName, CubemapTexture);
 			}
 		}
 		CubemapCamera.transform.position = transform.position;
@@ -101,12 +101,12 @@ public class VeloReflection : MonoBehaviour {
 	}
 	
 	void StartRace() {
-		Texture text = (Texture)Resources.Load("city_cubemap", typeof(Cubemap));
+		Texture cityCubemap = (Texture)Resources.Load("city_cubemap", typeof(Cubemap));
 		
 		for(int i=0; i<RivalReflObjs.Count; i++) {
-			ReflectionObject ploj = (ReflectionObject)RivalReflObjs[i];
+			ReflectionObject reflObj = RivalReflObjs[i];
 			// Minor rival parts switch to the static city cubemap.
-			if(ploj.MinorObject) ploj.GO.renderer.materials[ploj.MaterialID].SetTexture(ploj.PropertyName, text);
+			if(reflObj.MinorObject) reflObj.GO.renderer.materials[reflObj.MaterialID].SetTexture(reflObj.PropertyName, cityCubemap);
 		}
 		
 		UpdateCubemap(63);

@@ -12,10 +12,10 @@ public class WhiteSceneControl : MonoBehaviour
 		StaticCarsController.Init();
 		StaticCarsController.ChangeCar(_car_id, "load_player_car");
 		
-		CurrentCarInfo ttt = StaticCarsController.UserCurrentCar;
-		ttt.BodyGO.renderer.material.SetTexture("_Cube", (Texture) Resources.Load("HardStudio"));
+		CurrentCarInfo _car = StaticCarsController.UserCurrentCar;
+		_car.BodyGO.renderer.material.SetTexture("_Cube", (Texture) Resources.Load("HardStudio"));
 		
-		TestAddBlobs tAB = ttt.CarGO.AddComponent<TestAddBlobs>();
+		TestAddBlobs tAB = _car.CarGO.AddComponent<TestAddBlobs>();
 		tAB.FrontLightsEnable = true;
 		tAB.ShadowEnable = false;
 		tAB.SoundEnable = false;
