@@ -15,7 +15,7 @@ public class LoadingScreen {
 	/// </summary>
 	public LoadingScreen() {
 		Configuration.LoadScreen = this;
-		LoadingText = (string)Configuration.LangDictionary["LSLoadingText"];
+		LoadingText = Configuration.LangDictionary["LSLoadingText"];
 
 		LoadTextRect = new Rect(
 			0, Screen.height - 100, Screen.width, 60
